@@ -1,12 +1,8 @@
 #region Using Statements
 
-using AvatarCustomAnimationLib;
 using AvatarOnslaught.Effects;
 using LGSE;
-using LGSE.Collisions;
 using LGSE.Helpers;
-using LGSE.LiveFeatures;
-using LGSE.Menus;
 using LGSE.Particles;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
@@ -44,7 +40,7 @@ namespace AvatarOnslaught
         private SandBagMenu middleSandBagMenu;
         private SandBagMenu rightSandBagMenu;
 
-        private LGSE.Menus.Purchase purchase;
+        private Purchase purchase;
 
         private SpriteFont font;
 
@@ -77,7 +73,7 @@ namespace AvatarOnslaught
 
             if (Guide.IsTrialMode)
             {
-                purchase = new LGSE.Menus.Purchase();
+                purchase = new Purchase();
                 purchase.LoadContent(game);
             }
 

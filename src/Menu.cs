@@ -129,6 +129,10 @@ namespace AvatarOnslaught
             {
                 Click(this, Buttons.Start, this.selectedIndex);
             }
+            if (Main.Input.IsNewButtonPress(Buttons.B, GameHelper.ControllingPlayer))
+            {
+                Click(this, Buttons.B, this.selectedIndex);
+            }
         }
 
         /// <summary>

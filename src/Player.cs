@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using LGSE;
 using LGSE.Helpers;
-using LGSE.Input;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;

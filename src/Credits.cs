@@ -1,0 +1,89 @@
+using System;
+using LGSE.Helpers;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+
+namespace AvatarOnslaught
+{
+    /// <summary>
+    /// The credits: a picture on the left and a few random avatars on the right, each playing
+    /// its own animation. A or B returns to the main menu.
+    /// </summary>
+    class Credits
+    {
+        /// <summary>
+        /// Top-left of the credits picture. The avatars stand to its right in the 3D scene.
+        /// </summary>
+        static readonly Vector2 PicturePosition = new Vector2(100, 100);
+
+        /// <summary>
+        /// One avatar per entry: where it stands and what it plays.
+        /// </summary>
+        static readonly Vector3[] AvatarPositions =
+        {
+            new Vector3(4, 0, -10),
+            new Vector3(8, 0, -10),
+            new Vector3(12, 0, -10),
+        };
+        static readonly AvatarAnimationPreset[] AvatarAnimations =
+        {
+            AvatarAnimationPreset.Wave,
+            AvatarAnimationPreset.Celebrate,
+            AvatarAnimationPreset.Clap,
+        };
+
+        Texture2D picture;
+        MenuAvatar[] avatars = new MenuAvatar[AvatarPositions.Length];
+
+        public void LoadContent(Game game)
+        {
+            picture = game.Content.Load<Texture2D>("Menu/Credits");
+
+            for (int i = 0; i < avatars.Length; i++)
+            {
+                avatars[i] = new MenuAvatar(AvatarAnimations[i]);
+                avatars[i].LoadContent(game);
+                avatars[i].Position = AvatarPositions[i];
+                avatars[i].AvatarDescription = AvatarDescription.CreateRandom();
+            }
+        }
+
+        public void Update(GameTime gameTime)
+        {
+            for (int i = 0; i < avatars.Length; i++)
+            {
+                avatars[i].Update(gameTime);
+            }
+
+            if (Main.Input.IsNewButtonPress(Buttons.A, GameHelper.ControllingPlayer))
+            {
+                Main.CurrentMenu = menu.Main;
+            }
+            if (Main.Input.IsNewButtonPress(Buttons.B, GameHelper.ControllingPlayer))
+            {
+                Main.CurrentMenu = menu.Main;
+            }
+        }
+
+        /// <summary>
+        /// Drawn by Main before the sprite batch, with 3D render states. Each avatar takes the
+        /// camera's view and projection as it draws.
+        /// </summary>
+        public void DrawAvatars(GameTime gameTime)
+        {
+            GameHelper.Enable3DDrawing(Main.Graphics.GraphicsDevice);
+
+            for (int i = 0; i < avatars.Length; i++)
+            {
+                avatars[i].Draw(gameTime, null);
+            }
+        }
+
+        public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
+        {
+            spriteBatch.Draw(picture, PicturePosition, Color.White);
+        }
+    }
+}

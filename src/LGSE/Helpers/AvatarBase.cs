@@ -1,0 +1,93 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using AvatarOnslaught;
+
+namespace LGSE.Helpers
+{
+    /// <summary>
+    /// An avatar in the world. Setting AvatarDescription makes a new renderer for it. Derived
+    /// classes animate it; this base draws it in its bind pose.
+    /// </summary>
+    public class AvatarBase
+    {
+        /// <summary>
+        /// Ambient light of an avatar that does not set its own.
+        /// </summary>
+        const float DefaultAmbientColour = 0.5f;
+
+        public Vector3 Position;
+        /// <summary>
+        /// Degrees about each axis: Y turns, X tips forward, Z rolls.
+        /// </summary>
+        public Vector3 Rotation;
+        public float Scale = 1f;
+        public Matrix WorldMatrix = Matrix.Identity;
+        /// <summary>
+        /// Grey level of the ambient light, 0 to 1.
+        /// </summary>
+        public float AmbientColour = DefaultAmbientColour;
+        public bool isVisible = true;
+
+        protected AvatarRenderer avatarRenderer;
+
+        AvatarDescription avatarDescription;
+
+        public AvatarDescription AvatarDescription
+        {
+            get
+            {
+                return avatarDescription;
+            }
+            set
+            {
+                avatarDescription = value;
+
+                if (avatarRenderer != null)
+                {
+                    avatarRenderer.Dispose();
+                }
+                avatarRenderer = new AvatarRenderer(avatarDescription);
+            }
+        }
+
+        public virtual void LoadContent(Game game)
+        {
+        }
+
+        /// <summary>
+        /// Reads input, then builds WorldMatrix from Scale, Rotation and Position.
+        /// </summary>
+        public virtual void Update(GameTime gameTime)
+        {
+            UpdateInput(gameTime);
+
+            WorldMatrix = Matrix.CreateScale(Scale)
+                * Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(Rotation.Y), MathHelper.ToRadians(Rotation.X), MathHelper.ToRadians(Rotation.Z))
+                * Matrix.CreateTranslation(Position);
+        }
+
+        /// <summary>
+        /// Draws the avatar with Main.Camera while it is visible and its renderer has loaded.
+        /// </summary>
+        public virtual void Draw(GameTime gameTime, SpriteBatch spriteBatch)
+        {
+            if (isVisible && avatarRenderer != null && avatarRenderer.IsLoaded)
+            {
+                avatarRenderer.World = WorldMatrix;
+                avatarRenderer.View = Main.Camera.ViewMatrix;
+                avatarRenderer.Projection = Main.Camera.ProjectionMatrix;
+                avatarRenderer.AmbientLightColor = new Vector3(AmbientColour);
+
+                avatarRenderer.Draw(avatarRenderer.BindPose, new AvatarExpression());
+            }
+        }
+
+        /// <summary>
+        /// Derived classes read the controller here. The base reads nothing.
+        /// </summary>
+        protected virtual void UpdateInput(GameTime gameTime)
+        {
+        }
+    }
+}

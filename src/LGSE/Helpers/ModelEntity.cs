@@ -1,0 +1,66 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+using AvatarOnslaught;
+
+namespace LGSE.Helpers
+{
+    /// <summary>
+    /// A model placed in the world. Set Position, Rotation (degrees about each axis) and Scale,
+    /// call Update to rebuild World, then Draw with the view and projection of Main.Camera.
+    /// </summary>
+    public class ModelEntity
+    {
+        public Vector3 Position;
+        public Vector3 Rotation;
+        public float Scale = 1f;
+        public Matrix World = Matrix.Identity;
+
+        string asset;
+        Model model;
+        Matrix[] boneTransforms;
+
+        public ModelEntity(string asset)
+        {
+            this.asset = asset;
+        }
+
+        public void LoadContent(Game game)
+        {
+            model = game.Content.Load<Model>(asset);
+            boneTransforms = new Matrix[model.Bones.Count];
+        }
+
+        /// <summary>
+        /// World is scale, then rotation (yaw about Y, pitch about X, roll about Z), then
+        /// translation.
+        /// </summary>
+        public void Update(GameTime gameTime)
+        {
+            World = Matrix.CreateScale(Scale)
+                * Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(Rotation.Y), MathHelper.ToRadians(Rotation.X), MathHelper.ToRadians(Rotation.Z))
+                * Matrix.CreateTranslation(Position);
+        }
+
+        /// <summary>
+        /// Draws every mesh with default lighting. The render states are left as the caller set
+        /// them (GameHelper.Enable3DDrawing or EnableAlphaDrawing).
+        /// </summary>
+        public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
+        {
+            model.CopyAbsoluteBoneTransformsTo(boneTransforms);
+
+            foreach (ModelMesh mesh in model.Meshes)
+            {
+                foreach (BasicEffect effect in mesh.Effects)
+                {
+                    effect.EnableDefaultLighting();
+                    effect.World = boneTransforms[mesh.ParentBone.Index] * World;
+                    effect.View = Main.Camera.ViewMatrix;
+                    effect.Projection = Main.Camera.ProjectionMatrix;
+                }
+
+                mesh.Draw();
+            }
+        }
+    }
+}

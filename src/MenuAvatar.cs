@@ -1,0 +1,72 @@
+using System;
+using LGSE.Helpers;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace AvatarOnslaught
+{
+    /// <summary>
+    /// An avatar standing in the menu scene, playing one built-in animation in a loop. Whoever
+    /// owns it sets its AvatarDescription (MenuBackground the player's, Credits a random one).
+    /// </summary>
+    class MenuAvatar : AvatarBase
+    {
+        /// <summary>
+        /// Where the menu avatar stands: right of the menu text, on the ground in front of the
+        /// menu camera, and large enough to read from that camera's distance.
+        /// </summary>
+        static readonly Vector3 MenuPosition = new Vector3(8, 0, -10);
+        const float MenuScale = 4.0f;
+
+        AvatarAnimationPreset preset;
+        AvatarAnimation animation;
+
+        public MenuAvatar()
+            : this(AvatarAnimationPreset.Stand0)
+        {
+        }
+
+        public MenuAvatar(AvatarAnimationPreset preset)
+        {
+            this.preset = preset;
+            Position = MenuPosition;
+            Scale = MenuScale;
+        }
+
+        public override void LoadContent(Game game)
+        {
+            animation = new AvatarAnimation(preset);
+            base.LoadContent(game);
+        }
+
+        /// <summary>
+        /// Advances the animation, looping, and rebuilds the world matrix from Position, Rotation
+        /// (degrees) and Scale.
+        /// </summary>
+        public override void Update(GameTime gameTime)
+        {
+            animation.Update(gameTime.ElapsedGameTime, true);
+
+            WorldMatrix = Matrix.CreateScale(Scale) * Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(Rotation.Y), MathHelper.ToRadians(Rotation.X), MathHelper.ToRadians(Rotation.Z))
+                       * Matrix.CreateTranslation(Position);
+        }
+
+        /// <summary>
+        /// Draws with the menu camera's view and projection. Nothing is drawn until a
+        /// description has been set and its renderer has loaded: the first menu frame is drawn
+        /// before MenuBackground's first Update sets it.
+        /// </summary>
+        public override void Draw(GameTime gameTime, SpriteBatch spriteBatch)
+        {
+            if (isVisible && avatarRenderer != null && avatarRenderer.IsLoaded)
+            {
+                avatarRenderer.World = WorldMatrix;
+                avatarRenderer.View = Main.Camera.ViewMatrix;
+                avatarRenderer.Projection = Main.Camera.ProjectionMatrix;
+                avatarRenderer.AmbientLightColor = new Vector3(AmbientColour);
+                avatarRenderer.Draw(animation.BoneTransforms, animation.Expression);
+            }
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using System;
+using LGSE.Helpers;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+
+namespace AvatarOnslaught
+{
+    /// <summary>
+    /// The "press start" screen. The first controller to press Start or A with a signed-in
+    /// profile becomes the controlling player. Main's DeviceSelected handler does the rest once a
+    /// storage device is chosen. Main draws the logo background before this.
+    /// </summary>
+    class Start
+    {
+        const string Prompt = "PRESS START";
+
+        /// <summary>
+        /// Centre of the prompt, under the logo where the loading text was.
+        /// </summary>
+        static readonly Vector2 PromptCentre = new Vector2(640, 540);
+
+        /// <summary>
+        /// The prompt swells and shrinks between these scales once a second.
+        /// </summary>
+        const float PulseSeconds = 1.0f;
+        const float MinScale = 0.9f;
+        const float MaxScale = 1.0f;
+
+        /// <summary>
+        /// The profile pane count passed to the Guide: one player signs in.
+        /// </summary>
+        const int SignInPanes = 1;
+
+        SpriteFont font;
+        float pulseTime;
+
+        public void LoadContent(Game game)
+        {
+            font = game.Content.Load<SpriteFont>("Fonts/ArmyMenu");
+        }
+
+        /// <summary>
+        /// Checks the four controllers in order and handles the first press only. Nothing is
+        /// checked once a controlling player is set; the screen then waits for the device.
+        /// </summary>
+        public void Update(GameTime gameTime)
+        {
+            pulseTime += (float)gameTime.ElapsedGameTime.TotalSeconds;
+
+            if (GameHelper.ControllingPlayer != null)
+            {
+                return;
+            }
+
+            for (int i = 0; i < 4; i++)
+            {
+                PlayerIndex index = (PlayerIndex)i;
+
+                if (Main.Input.IsNewButtonPress(Buttons.Start, index) || Main.Input.IsNewButtonPress(Buttons.A, index))
+                {
+                    if (Gamer.SignedInGamers[index] != null)
+                    {
+                        GameHelper.ControllingPlayer = index;
+                    }
+                    else
+                    {
+                        // No profile on this pad: the Guide asks for one, and the player presses
+                        // again once signed in.
+                        Guide.ShowSignIn(SignInPanes, false);
+                    }
+                    return;
+                }
+            }
+        }
+
+        public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
+        {
+            // A sine wave from 0 to 1 over PulseSeconds picks the scale between min and max.
+            float wave = (float)(Math.Sin(pulseTime / PulseSeconds * 2.0 * Math.PI) + 1.0) / 2.0f;
+            float scale = MathHelper.Lerp(MinScale, MaxScale, wave);
+
+            Vector2 origin = font.MeasureString(Prompt) / 2;
+            spriteBatch.DrawString(font, Prompt, PromptCentre, Color.Black, 0.0f, origin, scale, SpriteEffects.None, 0.0f);
+        }
+    }
+}

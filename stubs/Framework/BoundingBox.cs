@@ -1,0 +1,94 @@
+// Stands in for XNA 3.1's Microsoft.Xna.Framework.BoundingBox: an axis-aligned box.
+using System;
+using System.Globalization;
+
+namespace Microsoft.Xna.Framework
+{
+    /// <summary>
+    /// An axis-aligned box from its smallest corner Min to its largest corner Max.
+    /// </summary>
+    [Serializable]
+    public struct BoundingBox : IEquatable<BoundingBox>
+    {
+        public Vector3 Min;
+        public Vector3 Max;
+
+        public BoundingBox(Vector3 min, Vector3 max)
+        {
+            Min = min;
+            Max = max;
+        }
+
+        /// <summary>
+        /// True when the boxes overlap or touch.
+        /// </summary>
+        public bool Intersects(BoundingBox box)
+        {
+            return Max.X >= box.Min.X && Min.X <= box.Max.X
+                && Max.Y >= box.Min.Y && Min.Y <= box.Max.Y
+                && Max.Z >= box.Min.Z && Min.Z <= box.Max.Z;
+        }
+
+        /// <summary>
+        /// Contains when the whole box lies inside this one, Intersects when they only overlap.
+        /// </summary>
+        public ContainmentType Contains(BoundingBox box)
+        {
+            if (!Intersects(box))
+            {
+                return ContainmentType.Disjoint;
+            }
+            if (box.Min.X >= Min.X && box.Max.X <= Max.X
+                && box.Min.Y >= Min.Y && box.Max.Y <= Max.Y
+                && box.Min.Z >= Min.Z && box.Max.Z <= Max.Z)
+            {
+                return ContainmentType.Contains;
+            }
+            return ContainmentType.Intersects;
+        }
+
+        /// <summary>
+        /// Contains when the point lies inside or on the box.
+        /// </summary>
+        public ContainmentType Contains(Vector3 point)
+        {
+            if (point.X >= Min.X && point.X <= Max.X
+                && point.Y >= Min.Y && point.Y <= Max.Y
+                && point.Z >= Min.Z && point.Z <= Max.Z)
+            {
+                return ContainmentType.Contains;
+            }
+            return ContainmentType.Disjoint;
+        }
+
+        public static bool operator ==(BoundingBox a, BoundingBox b)
+        {
+            return a.Min == b.Min && a.Max == b.Max;
+        }
+
+        public static bool operator !=(BoundingBox a, BoundingBox b)
+        {
+            return !(a == b);
+        }
+
+        public bool Equals(BoundingBox other)
+        {
+            return this == other;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is BoundingBox && this == (BoundingBox)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return HashCode.Combine(Min, Max);
+        }
+
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.CurrentCulture, "{{Min:{0} Max:{1}}}", Min, Max);
+        }
+    }
+}

@@ -1,0 +1,156 @@
+// Stands in for XNA 3.1's Microsoft.Xna.Framework.Graphics.Color: red, green, blue and alpha
+// as bytes, and the named colours the game uses.
+using System;
+using System.Globalization;
+
+namespace Microsoft.Xna.Framework.Graphics
+{
+    /// <summary>
+    /// A colour of four bytes (0..255 each).
+    /// </summary>
+    [Serializable]
+    public struct Color : IEquatable<Color>
+    {
+        byte r;
+        byte g;
+        byte b;
+        byte a;
+
+        /// <summary>
+        /// An opaque colour.
+        /// </summary>
+        public Color(byte r, byte g, byte b)
+        {
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = 255;
+        }
+
+        public Color(byte r, byte g, byte b, byte a)
+        {
+            this.r = r;
+            this.g = g;
+            this.b = b;
+            this.a = a;
+        }
+
+        /// <summary>
+        /// An opaque colour from components in 0..1 (clamped).
+        /// </summary>
+        public Color(Vector3 vector)
+        {
+            r = ToByte(vector.X);
+            g = ToByte(vector.Y);
+            b = ToByte(vector.Z);
+            a = 255;
+        }
+
+        public byte R
+        {
+            get { return r; }
+            set { r = value; }
+        }
+
+        public byte G
+        {
+            get { return g; }
+            set { g = value; }
+        }
+
+        public byte B
+        {
+            get { return b; }
+            set { b = value; }
+        }
+
+        public byte A
+        {
+            get { return a; }
+            set { a = value; }
+        }
+
+        public static Color Black
+        {
+            get { return new Color(0, 0, 0, 255); }
+        }
+
+        public static Color White
+        {
+            get { return new Color(255, 255, 255, 255); }
+        }
+
+        public static Color Red
+        {
+            get { return new Color(255, 0, 0, 255); }
+        }
+
+        public static Color DarkRed
+        {
+            get { return new Color(139, 0, 0, 255); }
+        }
+
+        public static Color Yellow
+        {
+            get { return new Color(255, 255, 0, 255); }
+        }
+
+        public static Color Gray
+        {
+            get { return new Color(128, 128, 128, 255); }
+        }
+
+        public static Color LightGray
+        {
+            get { return new Color(211, 211, 211, 255); }
+        }
+
+        public static Color LightSkyBlue
+        {
+            get { return new Color(135, 206, 250, 255); }
+        }
+
+        /// <summary>
+        /// The components as 0..1 floats.
+        /// </summary>
+        public Vector3 ToVector3()
+        {
+            return new Vector3(r / 255f, g / 255f, b / 255f);
+        }
+
+        public static bool operator ==(Color a, Color b)
+        {
+            return a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a;
+        }
+
+        public static bool operator !=(Color a, Color b)
+        {
+            return !(a == b);
+        }
+
+        public bool Equals(Color other)
+        {
+            return this == other;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Color && this == (Color)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return HashCode.Combine(r, g, b, a);
+        }
+
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.CurrentCulture, "{{R:{0} G:{1} B:{2} A:{3}}}", r, g, b, a);
+        }
+
+        static byte ToByte(float value)
+        {
+            return (byte)Math.Round(MathHelper.Clamp(value, 0f, 1f) * 255f);
+        }
+    }
+}

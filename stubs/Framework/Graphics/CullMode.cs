@@ -1,0 +1,13 @@
+// Stands in for XNA 3.1's Microsoft.Xna.Framework.Graphics.CullMode: which triangles are culled.
+namespace Microsoft.Xna.Framework.Graphics
+{
+    /// <summary>
+    /// Which winding of triangles is not drawn.
+    /// </summary>
+    public enum CullMode
+    {
+        None = 1,
+        CullClockwiseFace = 2,
+        CullCounterClockwiseFace = 3,
+    }
+}

@@ -1,0 +1,28 @@
+// Stands in for XNA 3.1's Microsoft.Xna.Framework.Input.Buttons: the gamepad's buttons as flags.
+using System;
+
+namespace Microsoft.Xna.Framework.Input
+{
+    /// <summary>
+    /// Gamepad buttons; several may be combined.
+    /// </summary>
+    [Flags]
+    public enum Buttons
+    {
+        DPadUp = 1,
+        DPadDown = 2,
+        DPadLeft = 4,
+        DPadRight = 8,
+        Start = 16,
+        Back = 32,
+        LeftStick = 64,
+        RightStick = 128,
+        LeftShoulder = 256,
+        RightShoulder = 512,
+        BigButton = 2048,
+        A = 4096,
+        B = 8192,
+        X = 16384,
+        Y = 32768,
+    }
+}

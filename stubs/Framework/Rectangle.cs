@@ -1,0 +1,56 @@
+// Stands in for XNA 3.1's Microsoft.Xna.Framework.Rectangle: an integer rectangle.
+using System;
+using System.Globalization;
+
+namespace Microsoft.Xna.Framework
+{
+    /// <summary>
+    /// A rectangle in whole pixels: top-left corner (X, Y), Width and Height.
+    /// </summary>
+    [Serializable]
+    public struct Rectangle : IEquatable<Rectangle>
+    {
+        public int X;
+        public int Y;
+        public int Width;
+        public int Height;
+
+        public Rectangle(int x, int y, int width, int height)
+        {
+            X = x;
+            Y = y;
+            Width = width;
+            Height = height;
+        }
+
+        public static bool operator ==(Rectangle a, Rectangle b)
+        {
+            return a.X == b.X && a.Y == b.Y && a.Width == b.Width && a.Height == b.Height;
+        }
+
+        public static bool operator !=(Rectangle a, Rectangle b)
+        {
+            return !(a == b);
+        }
+
+        public bool Equals(Rectangle other)
+        {
+            return this == other;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Rectangle && this == (Rectangle)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return HashCode.Combine(X, Y, Width, Height);
+        }
+
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.CurrentCulture, "{{X:{0} Y:{1} Width:{2} Height:{3}}}", X, Y, Width, Height);
+        }
+    }
+}

@@ -1,0 +1,123 @@
+// Stands in for XNA 3.1's Microsoft.Xna.Framework.Vector2: a 2D vector of floats.
+using System;
+using System.Globalization;
+
+namespace Microsoft.Xna.Framework
+{
+    /// <summary>
+    /// Two floats, used for screen positions, sizes and thumbsticks.
+    /// </summary>
+    [Serializable]
+    public struct Vector2 : IEquatable<Vector2>
+    {
+        public float X;
+        public float Y;
+
+        public Vector2(float x, float y)
+        {
+            X = x;
+            Y = y;
+        }
+
+        public Vector2(float value)
+        {
+            X = value;
+            Y = value;
+        }
+
+        public static Vector2 Zero
+        {
+            get { return new Vector2(0f, 0f); }
+        }
+
+        public static Vector2 One
+        {
+            get { return new Vector2(1f, 1f); }
+        }
+
+        public float Length()
+        {
+            return (float)Math.Sqrt(X * X + Y * Y);
+        }
+
+        public float LengthSquared()
+        {
+            return X * X + Y * Y;
+        }
+
+        public static float Distance(Vector2 value1, Vector2 value2)
+        {
+            return (value1 - value2).Length();
+        }
+
+        public static Vector2 Lerp(Vector2 value1, Vector2 value2, float amount)
+        {
+            return new Vector2(MathHelper.Lerp(value1.X, value2.X, amount), MathHelper.Lerp(value1.Y, value2.Y, amount));
+        }
+
+        public static Vector2 operator +(Vector2 value1, Vector2 value2)
+        {
+            return new Vector2(value1.X + value2.X, value1.Y + value2.Y);
+        }
+
+        public static Vector2 operator -(Vector2 value1, Vector2 value2)
+        {
+            return new Vector2(value1.X - value2.X, value1.Y - value2.Y);
+        }
+
+        public static Vector2 operator -(Vector2 value)
+        {
+            return new Vector2(-value.X, -value.Y);
+        }
+
+        public static Vector2 operator *(Vector2 value1, Vector2 value2)
+        {
+            return new Vector2(value1.X * value2.X, value1.Y * value2.Y);
+        }
+
+        public static Vector2 operator *(Vector2 value, float scaleFactor)
+        {
+            return new Vector2(value.X * scaleFactor, value.Y * scaleFactor);
+        }
+
+        public static Vector2 operator *(float scaleFactor, Vector2 value)
+        {
+            return new Vector2(value.X * scaleFactor, value.Y * scaleFactor);
+        }
+
+        public static Vector2 operator /(Vector2 value, float divider)
+        {
+            return new Vector2(value.X / divider, value.Y / divider);
+        }
+
+        public static bool operator ==(Vector2 value1, Vector2 value2)
+        {
+            return value1.X == value2.X && value1.Y == value2.Y;
+        }
+
+        public static bool operator !=(Vector2 value1, Vector2 value2)
+        {
+            return !(value1 == value2);
+        }
+
+        public bool Equals(Vector2 other)
+        {
+            return this == other;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Vector2 && this == (Vector2)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return HashCode.Combine(X, Y);
+        }
+
+        public override string ToString()
+        {
+            return string.Format(CultureInfo.CurrentCulture, "{{X:{0} Y:{1}}}", X, Y);
+        }
+    }
+}

@@ -1,0 +1,38 @@
+// Stands in for XNA 3.1's Microsoft.Xna.Framework.Storage.StorageContainer.
+
+using System;
+
+namespace Microsoft.Xna.Framework.Storage
+{
+    /// <summary>
+    /// A title's folder on the storage device. The game reads and writes files under Path.
+    /// </summary>
+    public class StorageContainer : IDisposable
+    {
+        string path;
+        bool isDisposed;
+
+        internal StorageContainer(string path)
+        {
+            this.path = path;
+        }
+
+        public string Path
+        {
+            get { return path; }
+        }
+
+        public bool IsDisposed
+        {
+            get { return isDisposed; }
+        }
+
+        /// <summary>
+        /// Files are written straight to disk, so closing the container only marks it closed.
+        /// </summary>
+        public void Dispose()
+        {
+            isDisposed = true;
+        }
+    }
+}
