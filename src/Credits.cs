@@ -8,16 +8,11 @@ using Microsoft.Xna.Framework.Input;
 namespace AvatarOnslaught
 {
     /// <summary>
-    /// The credits: a picture on the left and a few random avatars on the right, each playing
-    /// its own animation. A or B returns to the main menu.
+    /// The credits: a full-screen picture and a few random avatars standing right of the menu
+    /// area, each playing its own animation. A or B returns to the main menu.
     /// </summary>
     class Credits
     {
-        /// <summary>
-        /// Top-left of the credits picture. The avatars stand to its right in the 3D scene.
-        /// </summary>
-        static readonly Vector2 PicturePosition = new Vector2(100, 100);
-
         /// <summary>
         /// One avatar per entry: where it stands and what it plays.
         /// </summary>
@@ -83,7 +78,9 @@ namespace AvatarOnslaught
 
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
-            spriteBatch.Draw(picture, PicturePosition, Color.White);
+            // The picture covers the screen; the avatars, drawn before it, show through its clear
+            // part on the right.
+            spriteBatch.Draw(picture, Vector2.Zero, Color.White);
         }
     }
 }

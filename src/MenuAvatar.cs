@@ -41,21 +41,19 @@ namespace AvatarOnslaught
         }
 
         /// <summary>
-        /// Advances the animation, looping, and rebuilds the world matrix from Position, Rotation
-        /// (degrees) and Scale.
+        /// Advances the animation, looping; the base then builds the world matrix.
         /// </summary>
         public override void Update(GameTime gameTime)
         {
             animation.Update(gameTime.ElapsedGameTime, true);
 
-            WorldMatrix = Matrix.CreateScale(Scale) * Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(Rotation.Y), MathHelper.ToRadians(Rotation.X), MathHelper.ToRadians(Rotation.Z))
-                       * Matrix.CreateTranslation(Position);
+            base.Update(gameTime);
         }
 
         /// <summary>
-        /// Draws with the menu camera's view and projection. Nothing is drawn until a
-        /// description has been set and its renderer has loaded: the first menu frame is drawn
-        /// before MenuBackground's first Update sets it.
+        /// Draws as the base does, with the animation's pose instead of the bind pose. Nothing is
+        /// drawn until a description is set: the first menu frame is drawn before
+        /// MenuBackground's first Update sets it.
         /// </summary>
         public override void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {

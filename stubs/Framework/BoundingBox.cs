@@ -29,38 +29,6 @@ namespace Microsoft.Xna.Framework
                 && Max.Z >= box.Min.Z && Min.Z <= box.Max.Z;
         }
 
-        /// <summary>
-        /// Contains when the whole box lies inside this one, Intersects when they only overlap.
-        /// </summary>
-        public ContainmentType Contains(BoundingBox box)
-        {
-            if (!Intersects(box))
-            {
-                return ContainmentType.Disjoint;
-            }
-            if (box.Min.X >= Min.X && box.Max.X <= Max.X
-                && box.Min.Y >= Min.Y && box.Max.Y <= Max.Y
-                && box.Min.Z >= Min.Z && box.Max.Z <= Max.Z)
-            {
-                return ContainmentType.Contains;
-            }
-            return ContainmentType.Intersects;
-        }
-
-        /// <summary>
-        /// Contains when the point lies inside or on the box.
-        /// </summary>
-        public ContainmentType Contains(Vector3 point)
-        {
-            if (point.X >= Min.X && point.X <= Max.X
-                && point.Y >= Min.Y && point.Y <= Max.Y
-                && point.Z >= Min.Z && point.Z <= Max.Z)
-            {
-                return ContainmentType.Contains;
-            }
-            return ContainmentType.Disjoint;
-        }
-
         public static bool operator ==(BoundingBox a, BoundingBox b)
         {
             return a.Min == b.Min && a.Max == b.Max;

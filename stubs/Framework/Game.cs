@@ -27,7 +27,7 @@ namespace Microsoft.Xna.Framework
 
         readonly GameServiceContainer services = new GameServiceContainer();
         readonly GameComponentCollection components = new GameComponentCollection();
-        ContentManager content;
+        readonly ContentManager content;
         bool isFixedTimeStep = true;
         bool started;
         bool exitRequested;
@@ -54,7 +54,6 @@ namespace Microsoft.Xna.Framework
         public ContentManager Content
         {
             get { return content; }
-            set { content = value; }
         }
 
         /// <summary>

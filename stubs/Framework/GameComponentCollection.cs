@@ -31,17 +31,6 @@ namespace Microsoft.Xna.Framework
             }
         }
 
-        public IGameComponent this[int index]
-        {
-            get
-            {
-                lock (sync)
-                {
-                    return items[index];
-                }
-            }
-        }
-
         public void Add(IGameComponent item)
         {
             bool initializeNow;

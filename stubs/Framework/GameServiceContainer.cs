@@ -27,14 +27,6 @@ namespace Microsoft.Xna.Framework
             }
         }
 
-        public void RemoveService(Type type)
-        {
-            lock (sync)
-            {
-                services.Remove(type);
-            }
-        }
-
         /// <summary>
         /// The service of that type, or null.
         /// </summary>

@@ -9,8 +9,11 @@ namespace Microsoft.Xna.Framework
     /// </summary>
     public class GraphicsDeviceManager
     {
-        public const int DefaultBackBufferWidth = 800;
-        public const int DefaultBackBufferHeight = 600;
+        /// <summary>
+        /// The back-buffer size when the game asks for none.
+        /// </summary>
+        const int DefaultBackBufferWidth = 800;
+        const int DefaultBackBufferHeight = 600;
 
         Game game;
         GraphicsDevice graphicsDevice;

@@ -10,8 +10,6 @@ namespace Microsoft.Xna.Framework
     {
         public const float Pi = (float)Math.PI;
         public const float TwoPi = (float)(Math.PI * 2.0);
-        public const float PiOver2 = (float)(Math.PI / 2.0);
-        public const float PiOver4 = (float)(Math.PI / 4.0);
 
         /// <summary>
         /// Value limited to the range min..max.
@@ -49,11 +47,6 @@ namespace Microsoft.Xna.Framework
         public static float ToRadians(float degrees)
         {
             return degrees * (Pi / 180f);
-        }
-
-        public static float ToDegrees(float radians)
-        {
-            return radians * (180f / Pi);
         }
     }
 }

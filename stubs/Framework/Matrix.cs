@@ -65,39 +65,14 @@ namespace Microsoft.Xna.Framework
             return From(Matrix4x4.CreateScale(scale));
         }
 
-        public static Matrix CreateScale(float xScale, float yScale, float zScale)
-        {
-            return From(Matrix4x4.CreateScale(xScale, yScale, zScale));
-        }
-
-        public static Matrix CreateScale(Vector3 scales)
-        {
-            return From(Matrix4x4.CreateScale(scales.ToNumerics()));
-        }
-
         public static Matrix CreateTranslation(Vector3 position)
         {
             return From(Matrix4x4.CreateTranslation(position.ToNumerics()));
         }
 
-        public static Matrix CreateTranslation(float xPosition, float yPosition, float zPosition)
-        {
-            return From(Matrix4x4.CreateTranslation(xPosition, yPosition, zPosition));
-        }
-
-        public static Matrix CreateRotationX(float radians)
-        {
-            return From(Matrix4x4.CreateRotationX(radians));
-        }
-
         public static Matrix CreateRotationY(float radians)
         {
             return From(Matrix4x4.CreateRotationY(radians));
-        }
-
-        public static Matrix CreateRotationZ(float radians)
-        {
-            return From(Matrix4x4.CreateRotationZ(radians));
         }
 
         /// <summary>
@@ -134,16 +109,6 @@ namespace Microsoft.Xna.Framework
         public static Matrix Multiply(Matrix matrix1, Matrix matrix2)
         {
             return From(Matrix4x4.Multiply(matrix1.ToNumerics(), matrix2.ToNumerics()));
-        }
-
-        /// <summary>
-        /// The inverse; a matrix that has none gives all NaN, as System.Numerics does.
-        /// </summary>
-        public static Matrix Invert(Matrix matrix)
-        {
-            Matrix4x4 result;
-            Matrix4x4.Invert(matrix.ToNumerics(), out result);
-            return From(result);
         }
 
         public static Matrix operator *(Matrix matrix1, Matrix matrix2)

@@ -24,11 +24,6 @@ namespace Microsoft.Xna.Framework
             W = w;
         }
 
-        public static Quaternion Identity
-        {
-            get { return new Quaternion(0f, 0f, 0f, 1f); }
-        }
-
         /// <summary>
         /// The rotation part of the matrix (its upper 3x3, expected free of scale).
         /// </summary>
@@ -37,14 +32,9 @@ namespace Microsoft.Xna.Framework
             return From(System.Numerics.Quaternion.CreateFromRotationMatrix(matrix.ToNumerics()));
         }
 
-        public static Quaternion Slerp(Quaternion quaternion1, Quaternion quaternion2, float amount)
-        {
-            return From(System.Numerics.Quaternion.Slerp(quaternion1.ToNumerics(), quaternion2.ToNumerics(), amount));
-        }
-
         public static void Slerp(ref Quaternion quaternion1, ref Quaternion quaternion2, float amount, out Quaternion result)
         {
-            result = Slerp(quaternion1, quaternion2, amount);
+            result = From(System.Numerics.Quaternion.Slerp(quaternion1.ToNumerics(), quaternion2.ToNumerics(), amount));
         }
 
         public static bool operator ==(Quaternion quaternion1, Quaternion quaternion2)

@@ -30,31 +30,6 @@ namespace Microsoft.Xna.Framework
             get { return new Vector2(0f, 0f); }
         }
 
-        public static Vector2 One
-        {
-            get { return new Vector2(1f, 1f); }
-        }
-
-        public float Length()
-        {
-            return (float)Math.Sqrt(X * X + Y * Y);
-        }
-
-        public float LengthSquared()
-        {
-            return X * X + Y * Y;
-        }
-
-        public static float Distance(Vector2 value1, Vector2 value2)
-        {
-            return (value1 - value2).Length();
-        }
-
-        public static Vector2 Lerp(Vector2 value1, Vector2 value2, float amount)
-        {
-            return new Vector2(MathHelper.Lerp(value1.X, value2.X, amount), MathHelper.Lerp(value1.Y, value2.Y, amount));
-        }
-
         public static Vector2 operator +(Vector2 value1, Vector2 value2)
         {
             return new Vector2(value1.X + value2.X, value1.Y + value2.Y);

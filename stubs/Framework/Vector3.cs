@@ -29,69 +29,14 @@ namespace Microsoft.Xna.Framework
             Z = value;
         }
 
-        public Vector3(Vector2 value, float z)
-        {
-            X = value.X;
-            Y = value.Y;
-            Z = z;
-        }
-
         public static Vector3 Zero
         {
             get { return new Vector3(0f, 0f, 0f); }
         }
 
-        public static Vector3 One
-        {
-            get { return new Vector3(1f, 1f, 1f); }
-        }
-
         public static Vector3 Up
         {
             get { return new Vector3(0f, 1f, 0f); }
-        }
-
-        public static Vector3 Down
-        {
-            get { return new Vector3(0f, -1f, 0f); }
-        }
-
-        public static Vector3 Right
-        {
-            get { return new Vector3(1f, 0f, 0f); }
-        }
-
-        public static Vector3 Left
-        {
-            get { return new Vector3(-1f, 0f, 0f); }
-        }
-
-        public static Vector3 Forward
-        {
-            get { return new Vector3(0f, 0f, -1f); }
-        }
-
-        public static Vector3 Backward
-        {
-            get { return new Vector3(0f, 0f, 1f); }
-        }
-
-        public float Length()
-        {
-            return ToNumerics().Length();
-        }
-
-        public float LengthSquared()
-        {
-            return ToNumerics().LengthSquared();
-        }
-
-        /// <summary>
-        /// Makes this vector unit length in place.
-        /// </summary>
-        public void Normalize()
-        {
-            this = Normalize(this);
         }
 
         public static Vector3 Normalize(Vector3 value)
@@ -109,34 +54,9 @@ namespace Microsoft.Xna.Framework
             return System.Numerics.Vector3.Dot(vector1.ToNumerics(), vector2.ToNumerics());
         }
 
-        public static float Distance(Vector3 value1, Vector3 value2)
-        {
-            return System.Numerics.Vector3.Distance(value1.ToNumerics(), value2.ToNumerics());
-        }
-
-        public static float DistanceSquared(Vector3 value1, Vector3 value2)
-        {
-            return System.Numerics.Vector3.DistanceSquared(value1.ToNumerics(), value2.ToNumerics());
-        }
-
-        public static Vector3 Min(Vector3 value1, Vector3 value2)
-        {
-            return From(System.Numerics.Vector3.Min(value1.ToNumerics(), value2.ToNumerics()));
-        }
-
-        public static Vector3 Max(Vector3 value1, Vector3 value2)
-        {
-            return From(System.Numerics.Vector3.Max(value1.ToNumerics(), value2.ToNumerics()));
-        }
-
-        public static Vector3 Lerp(Vector3 value1, Vector3 value2, float amount)
-        {
-            return From(System.Numerics.Vector3.Lerp(value1.ToNumerics(), value2.ToNumerics(), amount));
-        }
-
         public static void Lerp(ref Vector3 value1, ref Vector3 value2, float amount, out Vector3 result)
         {
-            result = Lerp(value1, value2, amount);
+            result = From(System.Numerics.Vector3.Lerp(value1.ToNumerics(), value2.ToNumerics(), amount));
         }
 
         /// <summary>

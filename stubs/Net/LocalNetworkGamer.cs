@@ -6,9 +6,8 @@ using Microsoft.Xna.Framework.GamerServices;
 namespace Microsoft.Xna.Framework.Net
 {
     /// <summary>
-    /// A signed-in gamer taking part in a session through one NetworkSession object. There are no
-    /// other consoles, so every gamer of a session is a local gamer of some NetworkSession object
-    /// in this process; each has its own queue of packets sent to it.
+    /// A signed-in gamer taking part in a session through one NetworkSession object. Packets
+    /// sent to it wait in its own queue until it reads them.
     /// </summary>
     public class LocalNetworkGamer : NetworkGamer
     {
@@ -34,20 +33,12 @@ namespace Microsoft.Xna.Framework.Net
         /// </summary>
         public void SendData(PacketWriter data, SendDataOptions options)
         {
-            byte[] packet = data.TakeData();
-            for (int i = 0; i < session.AllGamers.Count; i++)
-            {
-                LocalNetworkGamer gamer = (LocalNetworkGamer)session.AllGamers[i];
-                if (gamer != this)
-                {
-                    gamer.received.Enqueue(new KeyValuePair<NetworkGamer, byte[]>(this, packet));
-                }
-            }
+            session.Deliver(this, data.TakeData());
         }
 
         /// <summary>
-        /// Reads the oldest packet into the reader, from its start, and gives its sender. Returns
-        /// the packet's length in bytes.
+        /// Reads the oldest packet into the reader, from its start, and gives its sender as this
+        /// gamer's session sees it. Returns the packet's length in bytes.
         /// </summary>
         public int ReceiveData(PacketReader data, out NetworkGamer sender)
         {
@@ -55,6 +46,11 @@ namespace Microsoft.Xna.Framework.Net
             data.Fill(packet.Value);
             sender = packet.Key;
             return packet.Value.Length;
+        }
+
+        internal void Receive(NetworkGamer sender, byte[] packet)
+        {
+            received.Enqueue(new KeyValuePair<NetworkGamer, byte[]>(sender, packet));
         }
     }
 }

@@ -7,10 +7,11 @@ using Microsoft.Xna.Framework.GamerServices;
 namespace Microsoft.Xna.Framework.Net
 {
     /// <summary>
-    /// One console's view of a network session. There are no other consoles: sessions live in
-    /// this process. Create makes one that Find then returns; Join gives another view of the
-    /// same session with gamers of its own. All the views of a session share one list of
-    /// gamers, and packets go straight into the receivers' queues.
+    /// One console's view of a network session. There are no other consoles: a session lives
+    /// in this process as the NetworkSession objects that created or joined it, each standing
+    /// for one console. Create makes a session that Find then returns; Join adds another view.
+    /// Each view's AllGamers holds its own local gamers and a NetworkGamer for each local gamer
+    /// of the other views; packets go straight into the receivers' queues.
     /// </summary>
     public class NetworkSession : IDisposable
     {
@@ -20,22 +21,28 @@ namespace Microsoft.Xna.Framework.Net
         static List<NetworkSession> createdSessions = new List<NetworkSession>();
 
         NetworkSessionType sessionType;
-        List<NetworkGamer> allGamers;
+
+        /// <summary>
+        /// Every view of this session, shared by them all.
+        /// </summary>
+        List<NetworkSession> views;
+
         List<LocalNetworkGamer> localGamers = new List<LocalNetworkGamer>();
-        GamerCollection<NetworkGamer> allGamersView;
+        List<NetworkGamer> allGamers = new List<NetworkGamer>();
         GamerCollection<LocalNetworkGamer> localGamersView;
+        GamerCollection<NetworkGamer> allGamersView;
         bool isDisposed;
 
         /// <summary>
-        /// A view of the session whose gamers are allGamers. The signed-in profiles, up to
-        /// maxLocalGamers, join it as this view's local gamers.
+        /// A new view of the session whose views are given. The signed-in profiles, up to
+        /// maxLocalGamers, join as its local gamers, and the views meet each other's gamers.
         /// </summary>
-        NetworkSession(NetworkSessionType sessionType, List<NetworkGamer> allGamers, int maxLocalGamers)
+        NetworkSession(NetworkSessionType sessionType, List<NetworkSession> views, int maxLocalGamers)
         {
             this.sessionType = sessionType;
-            this.allGamers = allGamers;
-            allGamersView = new GamerCollection<NetworkGamer>(allGamers);
+            this.views = views;
             localGamersView = new GamerCollection<LocalNetworkGamer>(localGamers);
+            allGamersView = new GamerCollection<NetworkGamer>(allGamers);
 
             for (int i = 0; i < Gamer.SignedInGamers.Count && i < maxLocalGamers; i++)
             {
@@ -43,14 +50,27 @@ namespace Microsoft.Xna.Framework.Net
                 localGamers.Add(gamer);
                 allGamers.Add(gamer);
             }
+
+            for (int i = 0; i < views.Count; i++)
+            {
+                for (int j = 0; j < views[i].localGamers.Count; j++)
+                {
+                    allGamers.Add(new NetworkGamer(views[i].localGamers[j]));
+                }
+                for (int j = 0; j < localGamers.Count; j++)
+                {
+                    views[i].allGamers.Add(new NetworkGamer(localGamers[j]));
+                }
+            }
+            views.Add(this);
         }
 
         /// <summary>
-        /// Makes a new session hosted by this view; Find returns it until it is disposed.
+        /// Makes a new session with this view as its host; Find returns it until it is disposed.
         /// </summary>
         public static NetworkSession Create(NetworkSessionType sessionType, int maxLocalGamers, int maxGamers)
         {
-            NetworkSession session = new NetworkSession(sessionType, new List<NetworkGamer>(), maxLocalGamers);
+            NetworkSession session = new NetworkSession(sessionType, new List<NetworkSession>(), maxLocalGamers);
             createdSessions.Add(session);
             return session;
         }
@@ -72,12 +92,12 @@ namespace Microsoft.Xna.Framework.Net
         }
 
         /// <summary>
-        /// A new view of the found session; the signed-in profiles join it as its local gamers.
+        /// A new view of the found session.
         /// </summary>
         public static NetworkSession Join(AvailableNetworkSession availableSession)
         {
             NetworkSession host = availableSession.Host;
-            return new NetworkSession(host.sessionType, host.allGamers, availableSession.MaxLocalGamers);
+            return new NetworkSession(host.sessionType, host.views, availableSession.MaxLocalGamers);
         }
 
         /// <summary>
@@ -111,17 +131,40 @@ namespace Microsoft.Xna.Framework.Net
         }
 
         /// <summary>
-        /// This view's gamers leave the session; a created session can no longer be found.
+        /// This view's gamers leave the other views; a created session can no longer be found.
         /// </summary>
         public void Dispose()
         {
-            for (int i = 0; i < localGamers.Count; i++)
+            views.Remove(this);
+            for (int i = 0; i < views.Count; i++)
             {
-                allGamers.Remove(localGamers[i]);
+                views[i].allGamers.RemoveAll(gamer => localGamers.Contains(gamer.Original));
             }
-            localGamers.Clear();
             createdSessions.Remove(this);
             isDisposed = true;
+        }
+
+        /// <summary>
+        /// Puts a packet into the queue of every local gamer of every view but the sender, with
+        /// the sender as that view sees it.
+        /// </summary>
+        internal void Deliver(LocalNetworkGamer sender, byte[] packet)
+        {
+            for (int i = 0; i < views.Count; i++)
+            {
+                NetworkGamer senderSeen = sender;
+                if (views[i] != this)
+                {
+                    senderSeen = views[i].allGamers.Find(gamer => gamer.Original == sender);
+                }
+                for (int j = 0; j < views[i].localGamers.Count; j++)
+                {
+                    if (views[i].localGamers[j] != sender)
+                    {
+                        views[i].localGamers[j].Receive(senderSeen, packet);
+                    }
+                }
+            }
         }
     }
 }

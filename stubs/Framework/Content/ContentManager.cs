@@ -15,7 +15,7 @@ namespace Microsoft.Xna.Framework.Content
     /// RootDirectory/asset plus the extension of the type asked for (.png, .spritefont, .wav,
     /// .fx, .x, .xml); a relative root is taken from the program's folder.
     /// </summary>
-    public class ContentManager : IDisposable
+    public class ContentManager
     {
         /// <summary>
         /// Where the width and height of a PNG start: after the 8-byte signature, the IHDR
@@ -25,7 +25,6 @@ namespace Microsoft.Xna.Framework.Content
 
         readonly object sync = new object();
         readonly Dictionary<string, object> loadedAssets = new Dictionary<string, object>();
-        readonly IServiceProvider serviceProvider;
         string rootDirectory = string.Empty;
 
         public ContentManager(IServiceProvider serviceProvider)
@@ -35,13 +34,7 @@ namespace Microsoft.Xna.Framework.Content
 
         public ContentManager(IServiceProvider serviceProvider, string rootDirectory)
         {
-            this.serviceProvider = serviceProvider;
             this.rootDirectory = rootDirectory;
-        }
-
-        public IServiceProvider ServiceProvider
-        {
-            get { return serviceProvider; }
         }
 
         public string RootDirectory
@@ -68,22 +61,6 @@ namespace Microsoft.Xna.Framework.Content
                 loadedAssets.Add(assetName, asset);
                 return (T)asset;
             }
-        }
-
-        /// <summary>
-        /// Forgets every loaded asset.
-        /// </summary>
-        public virtual void Unload()
-        {
-            lock (sync)
-            {
-                loadedAssets.Clear();
-            }
-        }
-
-        public void Dispose()
-        {
-            Unload();
         }
 
         object ReadAsset(string assetName, Type type)

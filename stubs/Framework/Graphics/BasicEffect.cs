@@ -13,7 +13,7 @@ namespace Microsoft.Xna.Framework.Graphics
             View = Matrix.Identity;
             Projection = Matrix.Identity;
             Alpha = 1f;
-            DiffuseColor = Vector3.One;
+            DiffuseColor = new Vector3(1f);
         }
 
         public Matrix World { get; set; }
@@ -28,14 +28,11 @@ namespace Microsoft.Xna.Framework.Graphics
 
         public Vector3 DiffuseColor { get; set; }
 
-        public bool LightingEnabled { get; set; }
-
         /// <summary>
-        /// Switches on the standard three-light rig.
+        /// Switches on the standard three-light rig (nothing is lit here).
         /// </summary>
         public void EnableDefaultLighting()
         {
-            LightingEnabled = true;
         }
     }
 }

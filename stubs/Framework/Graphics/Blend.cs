@@ -6,15 +6,9 @@ namespace Microsoft.Xna.Framework.Graphics
     /// </summary>
     public enum Blend
     {
-        Zero = 1,
-        One = 2,
-        SourceColor = 3,
-        InverseSourceColor = 4,
-        SourceAlpha = 5,
-        InverseSourceAlpha = 6,
-        DestinationAlpha = 7,
-        InverseDestinationAlpha = 8,
-        DestinationColor = 9,
-        InverseDestinationColor = 10,
+        Zero,
+        One,
+        SourceAlpha,
+        InverseSourceAlpha,
     }
 }

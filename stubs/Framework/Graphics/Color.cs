@@ -35,17 +35,6 @@ namespace Microsoft.Xna.Framework.Graphics
             this.a = a;
         }
 
-        /// <summary>
-        /// An opaque colour from components in 0..1 (clamped).
-        /// </summary>
-        public Color(Vector3 vector)
-        {
-            r = ToByte(vector.X);
-            g = ToByte(vector.Y);
-            b = ToByte(vector.Z);
-            a = 255;
-        }
-
         public byte R
         {
             get { return r; }
@@ -146,11 +135,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public override string ToString()
         {
             return string.Format(CultureInfo.CurrentCulture, "{{R:{0} G:{1} B:{2} A:{3}}}", r, g, b, a);
-        }
-
-        static byte ToByte(float value)
-        {
-            return (byte)Math.Round(MathHelper.Clamp(value, 0f, 1f) * 255f);
         }
     }
 }

@@ -6,8 +6,6 @@ namespace Microsoft.Xna.Framework.Graphics
     /// </summary>
     public enum CullMode
     {
-        None = 1,
-        CullClockwiseFace = 2,
-        CullCounterClockwiseFace = 3,
+        CullCounterClockwiseFace,
     }
 }

@@ -8,7 +8,7 @@ namespace Microsoft.Xna.Framework.Graphics
     public class Effect
     {
         readonly EffectParameterCollection parameters = new EffectParameterCollection();
-        EffectTechnique currentTechnique = new EffectTechnique();
+        readonly EffectTechnique currentTechnique = new EffectTechnique();
 
         internal Effect()
         {
@@ -22,7 +22,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public EffectTechnique CurrentTechnique
         {
             get { return currentTechnique; }
-            set { currentTechnique = value; }
         }
 
         public void Begin()

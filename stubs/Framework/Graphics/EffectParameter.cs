@@ -7,37 +7,33 @@ namespace Microsoft.Xna.Framework.Graphics
     /// </summary>
     public sealed class EffectParameter
     {
-        readonly string name;
-        object value;
-
-        internal EffectParameter(string name)
+        internal EffectParameter()
         {
-            this.name = name;
         }
 
-        public string Name
-        {
-            get { return name; }
-        }
+        /// <summary>
+        /// The last value set.
+        /// </summary>
+        internal object Value { get; private set; }
 
         public void SetValue(float value)
         {
-            this.value = value;
+            Value = value;
         }
 
         public void SetValue(Vector2 value)
         {
-            this.value = value;
+            Value = value;
         }
 
         public void SetValue(Matrix value)
         {
-            this.value = value;
+            Value = value;
         }
 
         public void SetValue(Texture value)
         {
-            this.value = value;
+            Value = value;
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Microsoft.Xna.Framework.Graphics
                 EffectParameter parameter;
                 if (!parameters.TryGetValue(name, out parameter))
                 {
-                    parameter = new EffectParameter(name);
+                    parameter = new EffectParameter();
                     parameters.Add(name, parameter);
                 }
                 return parameter;

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace Microsoft.Xna.Framework.Graphics
 {
     /// <summary>
-    /// A model: its bones and meshes (none in a placeholder).
+    /// A model: its bones (one root) and meshes (none in a placeholder).
     /// </summary>
     public sealed class Model
     {
@@ -15,7 +15,7 @@ namespace Microsoft.Xna.Framework.Graphics
         internal Model()
         {
             List<ModelBone> boneList = new List<ModelBone>();
-            boneList.Add(new ModelBone("Root", 0, null));
+            boneList.Add(new ModelBone(0));
             bones = new ModelBoneCollection(boneList);
             meshes = new ModelMeshCollection(new List<ModelMesh>());
         }
@@ -30,28 +30,15 @@ namespace Microsoft.Xna.Framework.Graphics
             get { return meshes; }
         }
 
-        public ModelBone Root
-        {
-            get { return bones[0]; }
-        }
-
         /// <summary>
-        /// Writes each bone's transform relative to the model (its own transform times its
-        /// parent's absolute one) at the bone's index.
+        /// Writes each bone's transform relative to the model at the bone's index: the one root
+        /// bone of a placeholder sits at the origin, so it is the identity.
         /// </summary>
         public void CopyAbsoluteBoneTransformsTo(Matrix[] destinationBoneTransforms)
         {
             for (int i = 0; i < bones.Count; i++)
             {
-                ModelBone bone = bones[i];
-                if (bone.Parent == null)
-                {
-                    destinationBoneTransforms[i] = bone.Transform;
-                }
-                else
-                {
-                    destinationBoneTransforms[i] = bone.Transform * destinationBoneTransforms[bone.Parent.Index];
-                }
+                destinationBoneTransforms[i] = Matrix.Identity;
             }
         }
     }

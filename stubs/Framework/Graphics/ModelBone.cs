@@ -3,38 +3,20 @@
 namespace Microsoft.Xna.Framework.Graphics
 {
     /// <summary>
-    /// A bone: its index in Model.Bones, its parent (null for the root) and its transform
-    /// relative to the parent.
+    /// A bone, known by its index in Model.Bones.
     /// </summary>
     public sealed class ModelBone
     {
-        readonly string name;
         readonly int index;
-        readonly ModelBone parent;
 
-        internal ModelBone(string name, int index, ModelBone parent)
+        internal ModelBone(int index)
         {
-            this.name = name;
             this.index = index;
-            this.parent = parent;
-            Transform = Matrix.Identity;
-        }
-
-        public string Name
-        {
-            get { return name; }
         }
 
         public int Index
         {
             get { return index; }
         }
-
-        public ModelBone Parent
-        {
-            get { return parent; }
-        }
-
-        public Matrix Transform { get; set; }
     }
 }

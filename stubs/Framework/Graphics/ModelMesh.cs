@@ -9,20 +9,13 @@ namespace Microsoft.Xna.Framework.Graphics
     /// </summary>
     public sealed class ModelMesh
     {
-        readonly string name;
         readonly ModelBone parentBone;
         readonly ModelEffectCollection effects;
 
-        internal ModelMesh(string name, ModelBone parentBone, IList<Effect> effects)
+        internal ModelMesh(ModelBone parentBone, IList<Effect> effects)
         {
-            this.name = name;
             this.parentBone = parentBone;
             this.effects = new ModelEffectCollection(effects);
-        }
-
-        public string Name
-        {
-            get { return name; }
         }
 
         public ModelBone ParentBone

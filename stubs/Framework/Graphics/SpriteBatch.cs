@@ -10,7 +10,7 @@ namespace Microsoft.Xna.Framework.Graphics
     /// Batches sprites. Begin inside Begin, and Draw, DrawString or End outside Begin, throw
     /// InvalidOperationException as XNA does.
     /// </summary>
-    public class SpriteBatch : IDisposable
+    public class SpriteBatch
     {
         readonly GraphicsDevice graphicsDevice;
         bool inBeginEnd;
@@ -18,11 +18,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public SpriteBatch(GraphicsDevice graphicsDevice)
         {
             this.graphicsDevice = graphicsDevice;
-        }
-
-        public GraphicsDevice GraphicsDevice
-        {
-            get { return graphicsDevice; }
         }
 
         public void Begin()
@@ -106,10 +101,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public void DrawString(SpriteFont spriteFont, StringBuilder text, Vector2 position, Color color, float rotation, Vector2 origin, float scale, SpriteEffects effects, float layerDepth)
         {
             RecordText(text.ToString(), color);
-        }
-
-        public void Dispose()
-        {
         }
 
         /// <summary>

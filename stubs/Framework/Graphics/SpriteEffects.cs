@@ -10,7 +10,5 @@ namespace Microsoft.Xna.Framework.Graphics
     public enum SpriteEffects
     {
         None = 0,
-        FlipHorizontally = 1,
-        FlipVertically = 256,
     }
 }

@@ -8,8 +8,5 @@ namespace Microsoft.Xna.Framework.Graphics
     {
         Deferred,
         Immediate,
-        Texture,
-        BackToFront,
-        FrontToBack,
     }
 }

@@ -6,6 +6,6 @@ namespace Microsoft.Xna.Framework.Graphics
     /// </summary>
     public enum SurfaceFormat
     {
-        Color = 1,
+        Color,
     }
 }

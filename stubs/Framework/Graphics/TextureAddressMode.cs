@@ -7,8 +7,6 @@ namespace Microsoft.Xna.Framework.Graphics
     /// </summary>
     public enum TextureAddressMode
     {
-        Wrap = 1,
-        Mirror = 2,
-        Clamp = 3,
+        Wrap,
     }
 }

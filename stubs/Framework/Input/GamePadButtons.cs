@@ -44,31 +44,6 @@ namespace Microsoft.Xna.Framework.Input
             get { return StateOf(Buttons.Back); }
         }
 
-        public ButtonState LeftShoulder
-        {
-            get { return StateOf(Buttons.LeftShoulder); }
-        }
-
-        public ButtonState RightShoulder
-        {
-            get { return StateOf(Buttons.RightShoulder); }
-        }
-
-        public ButtonState LeftStick
-        {
-            get { return StateOf(Buttons.LeftStick); }
-        }
-
-        public ButtonState RightStick
-        {
-            get { return StateOf(Buttons.RightStick); }
-        }
-
-        public ButtonState BigButton
-        {
-            get { return StateOf(Buttons.BigButton); }
-        }
-
         /// <summary>
         /// The held buttons as flags.
         /// </summary>

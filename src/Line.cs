@@ -1,0 +1,58 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace AvatarOnslaught
+{
+    /// <summary>
+    /// The line on the ground that enemies must not cross, at WaveManager.LineZ. It shows as the
+    /// nearest standing enemy comes close: alpha is 0 at WarningDistance or further and 1 at the
+    /// line.
+    /// </summary>
+    class Line
+    {
+        /// <summary>
+        /// Distance from the line, in units along Z, at which the line starts to show.
+        /// </summary>
+        const float WarningDistance = 10f;
+        /// <summary>
+        /// The line's centre across the field and its height above the ground.
+        /// </summary>
+        const float CentreX = 0.85f;
+        const float Height = 0.01f;
+
+        public float alpha;
+
+        Model model;
+        Matrix[] transforms;
+
+        public void LoadContent(Game game)
+        {
+            model = game.Content.Load<Model>("Level/Line");
+            transforms = new Matrix[model.Bones.Count];
+        }
+
+        public void Update(GameTime gameTime, WaveManager waveManager)
+        {
+            // For example, an enemy 4 units from the line gives 1 - 4 / 10 = 0.6.
+            alpha = MathHelper.Clamp(1f - waveManager.DistanceToLine() / WarningDistance, 0f, 1f);
+        }
+
+        public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
+        {
+            Matrix world = Matrix.CreateTranslation(new Vector3(CentreX, Height, WaveManager.LineZ));
+            model.CopyAbsoluteBoneTransformsTo(transforms);
+
+            foreach (ModelMesh mesh in model.Meshes)
+            {
+                foreach (BasicEffect effect in mesh.Effects)
+                {
+                    effect.World = transforms[mesh.ParentBone.Index] * world;
+                    effect.View = Main.Camera.ViewMatrix;
+                    effect.Projection = Main.Camera.ProjectionMatrix;
+                    effect.Alpha = alpha;
+                }
+                mesh.Draw();
+            }
+        }
+    }
+}

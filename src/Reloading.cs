@@ -1,0 +1,74 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace AvatarOnslaught
+{
+    /// <summary>
+    /// The reload bar. While the player reloads it fills over ReloadTime less 0.25 s per
+    /// ReloadTime level-up, the same wait Player.UpdateReload counts. Player keeps its own timer
+    /// private, so this counts its own time while player.reloading and clears it otherwise.
+    /// </summary>
+    class Reloading
+    {
+        const string Text = "Reloading";
+        /// <summary>
+        /// Seconds each ReloadTime level takes off the wait, as in Player.UpdateReload.
+        /// </summary>
+        const float LevelUpStep = 0.25f;
+        /// <summary>
+        /// The bar sits under the text, both centred where the GUI shows the ammo count.
+        /// </summary>
+        const int CentreX = 1082;
+        const int TextY = 580;
+        const int BarY = 635;
+        const int BarWidth = 200;
+        const int BarHeight = 16;
+
+        /// <summary>
+        /// The full wait before level-ups. GUI sets it from the player each Draw.
+        /// </summary>
+        public float ReloadTime;
+
+        SpriteFont font;
+        Texture2D pixel;
+        float time;
+
+        public void LoadContent(Game game)
+        {
+            font = game.Content.Load<SpriteFont>("Fonts/Army");
+            pixel = game.Content.Load<Texture2D>("Pixel");
+        }
+
+        /// <summary>
+        /// Nothing to advance here: the time is counted in Draw, which is given the player.
+        /// </summary>
+        public void Update(GameTime gameTime)
+        {
+        }
+
+        /// <summary>
+        /// Called inside an open SpriteBatch Begin.
+        /// </summary>
+        public void Draw(Player player, GameTime gameTime, SpriteBatch spriteBatch)
+        {
+            if (!player.reloading)
+            {
+                time = 0f;
+                return;
+            }
+
+            time += (float)gameTime.ElapsedGameTime.TotalSeconds;
+
+            // For example, 0.9 s into a 2.3 s wait with one level-up gives 0.9 / 2.05, about 0.44.
+            float progress = MathHelper.Clamp(time / (ReloadTime - LevelUpStep * LevelUps.ReloadTime), 0f, 1f);
+
+            Vector2 textPosition = new Vector2(CentreX - font.MeasureString(Text).X / 2, TextY);
+            spriteBatch.DrawString(font, Text, textPosition + new Vector2(1, 1), Color.Black);
+            spriteBatch.DrawString(font, Text, textPosition, Color.LightGray);
+
+            Rectangle bar = new Rectangle(CentreX - BarWidth / 2, BarY, BarWidth, BarHeight);
+            spriteBatch.Draw(pixel, bar, Color.Black);
+            spriteBatch.Draw(pixel, new Rectangle(bar.X, bar.Y, (int)(BarWidth * progress), BarHeight), Color.DarkRed);
+        }
+    }
+}
