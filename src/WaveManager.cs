@@ -226,8 +226,9 @@ namespace AvatarOnslaught
                 UpdateEnemyBullet(enemy.bullet, player);
             }
 
-            // No enemy left standing: the wave is cleared.
-            if (!levelUpMenu.isVisible && DistanceToLine() == float.MaxValue)
+            // No enemy left standing, and the last life was not lost on the way: the wave is
+            // cleared.
+            if (player.Lives > -1 && !levelUpMenu.isVisible && DistanceToLine() == float.MaxValue)
             {
                 levelUpMenu.Reset();
                 levelUpMenu.isVisible = true;

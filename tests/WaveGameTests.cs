@@ -240,10 +240,15 @@ namespace Tests
                 play.Player.Lives = 0;
                 play.Player.Score = 4321;
                 play.KeepOnlyFirstEnemyNear(new Vector3(0f, 0f, WaveManager.LineZ - 0.01f));
+                foreach (Enemy enemy in play.Enemies.Skip(1))
+                {
+                    enemy.KnockDown();
+                }
                 session.Step(3);
 
                 Assert.Equal(-1, play.Player.Lives);
                 Assert.Contains("\"Game Over\"", session.Screen);
+                Assert.DoesNotContain("\"Level Up\"", session.Screen);
                 Assert.Contains("4321", session.Screen);
                 Assert.Equal(4321, Main.Live.PersonalBest.Points);
                 Assert.Contains(Main.Live.WorldsBest, x => x.Points == 4321 && x.GamerTag == Environment.UserName);

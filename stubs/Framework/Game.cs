@@ -97,7 +97,6 @@ namespace Microsoft.Xna.Framework
         {
             Start();
 
-            long stepTicks = Step.Ticks;
             TimeSpan lastFrame = realClock.Elapsed;
             TimeSpan nextFrame = lastFrame;
             while (!exitRequested)
@@ -112,7 +111,7 @@ namespace Microsoft.Xna.Framework
 
                 Tick(now - lastFrame, runningSlowly);
                 lastFrame = now;
-                nextFrame += TimeSpan.FromTicks(stepTicks);
+                nextFrame += Step;
 
                 TimeSpan wait = nextFrame - realClock.Elapsed;
                 if (wait > TimeSpan.Zero)

@@ -15,7 +15,6 @@ namespace Microsoft.Xna.Framework
         const int DefaultBackBufferWidth = 800;
         const int DefaultBackBufferHeight = 600;
 
-        Game game;
         GraphicsDevice graphicsDevice;
         int preferredBackBufferWidth = DefaultBackBufferWidth;
         int preferredBackBufferHeight = DefaultBackBufferHeight;
@@ -23,7 +22,6 @@ namespace Microsoft.Xna.Framework
 
         public GraphicsDeviceManager(Game game)
         {
-            this.game = game;
             game.GraphicsDeviceManager = this;
         }
 
