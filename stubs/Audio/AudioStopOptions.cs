@@ -7,7 +7,6 @@ namespace Microsoft.Xna.Framework.Audio
     /// </summary>
     public enum AudioStopOptions
     {
-        AsAuthored,
         Immediate
     }
 }

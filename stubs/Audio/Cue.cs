@@ -33,11 +33,6 @@ namespace Microsoft.Xna.Framework.Audio
             get { return name; }
         }
 
-        public bool IsPrepared
-        {
-            get { return state == CueState.Prepared; }
-        }
-
         public bool IsPlaying
         {
             get { return state == CueState.Playing; }

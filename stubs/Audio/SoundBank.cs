@@ -56,13 +56,5 @@ namespace Microsoft.Xna.Framework.Audio
         {
             return new Cue(this, engine, name, categories[name]);
         }
-
-        /// <summary>
-        /// Plays a new cue of that name; it plays until its category is stopped.
-        /// </summary>
-        public void PlayCue(string name)
-        {
-            GetCue(name).Play();
-        }
     }
 }

@@ -17,10 +17,6 @@ namespace Microsoft.Xna.Framework.Audio
 
         public float Volume { get; set; }
 
-        public float Pitch { get; set; }
-
-        public float Pan { get; set; }
-
         public bool IsLooped { get; set; }
 
         public SoundState State
@@ -31,11 +27,6 @@ namespace Microsoft.Xna.Framework.Audio
         public void Play()
         {
             state = SoundState.Playing;
-        }
-
-        public void Pause()
-        {
-            state = SoundState.Paused;
         }
 
         public void Stop()

@@ -8,7 +8,6 @@ namespace Microsoft.Xna.Framework.Audio
     public enum SoundState
     {
         Playing,
-        Paused,
         Stopped
     }
 }

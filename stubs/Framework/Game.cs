@@ -33,7 +33,6 @@ namespace Microsoft.Xna.Framework
         bool exitRequested;
         bool disposed;
         TimeSpan totalGameTime;
-        TimeSpan totalRealTime;
         Stopwatch realClock;
 
         public Game()
@@ -97,26 +96,21 @@ namespace Microsoft.Xna.Framework
         {
             Start();
 
-            TimeSpan lastFrame = realClock.Elapsed;
-            TimeSpan nextFrame = lastFrame;
+            TimeSpan nextFrame = realClock.Elapsed;
             while (!exitRequested)
             {
-                TimeSpan now = realClock.Elapsed;
-                bool runningSlowly = now - nextFrame > Step;
-                if (runningSlowly)
-                {
-                    // Too far behind to catch up: step on from now.
-                    nextFrame = now;
-                }
-
-                Tick(now - lastFrame, runningSlowly);
-                lastFrame = now;
+                Tick();
                 nextFrame += Step;
 
                 TimeSpan wait = nextFrame - realClock.Elapsed;
                 if (wait > TimeSpan.Zero)
                 {
                     Thread.Sleep(wait);
+                }
+                else if (-wait > Step)
+                {
+                    // Too far behind to catch up: step on from now.
+                    nextFrame = realClock.Elapsed;
                 }
             }
         }
@@ -128,7 +122,7 @@ namespace Microsoft.Xna.Framework
         public void RunOneFrame()
         {
             Start();
-            Tick(Step, false);
+            Tick();
         }
 
         /// <summary>
@@ -241,11 +235,10 @@ namespace Microsoft.Xna.Framework
         /// <summary>
         /// One frame: Update, then Draw, then the frame's record is printed if it changed.
         /// </summary>
-        void Tick(TimeSpan elapsedRealTime, bool runningSlowly)
+        void Tick()
         {
             totalGameTime += Step;
-            totalRealTime += elapsedRealTime;
-            GameTime gameTime = new GameTime(totalRealTime, elapsedRealTime, totalGameTime, Step, runningSlowly);
+            GameTime gameTime = new GameTime(realClock.Elapsed, Step, totalGameTime, Step);
 
             Update(gameTime);
 

@@ -16,10 +16,5 @@ namespace Microsoft.Xna.Framework.GamerServices
         {
             return new AvatarDescription();
         }
-
-        public bool IsValid
-        {
-            get { return true; }
-        }
     }
 }

@@ -64,10 +64,6 @@ namespace Microsoft.Xna.Framework.GamerServices
 
         public Vector3 AmbientLightColor { get; set; }
 
-        public Vector3 LightDirection { get; set; }
-
-        public Vector3 LightColor { get; set; }
-
         /// <summary>
         /// There is nothing to load, so the avatar is ready at once.
         /// </summary>

@@ -7,9 +7,6 @@ namespace Microsoft.Xna.Framework.Net
     /// </summary>
     public enum NetworkSessionType
     {
-        Local,
-        SystemLink,
-        PlayerMatch,
-        Ranked
+        PlayerMatch
     }
 }

@@ -22,8 +22,6 @@ namespace Microsoft.Xna.Framework.Graphics
 
         public Matrix Projection { get; set; }
 
-        public bool PreferPerPixelLighting { get; set; }
-
         public float Alpha { get; set; }
 
         public Vector3 DiffuseColor { get; set; }

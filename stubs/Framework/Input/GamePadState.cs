@@ -89,11 +89,6 @@ namespace Microsoft.Xna.Framework.Input
             return (buttons & button) == button;
         }
 
-        public bool IsButtonUp(Buttons button)
-        {
-            return (buttons & button) != button;
-        }
-
         ButtonState StateOf(Buttons button)
         {
             return IsButtonDown(button) ? ButtonState.Pressed : ButtonState.Released;
