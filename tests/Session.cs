@@ -80,7 +80,7 @@ namespace Tests
                 Game.RunOneFrame();
                 if (Main.GameState == GameState.Loading)
                 {
-                    Thread.Sleep(10);
+                    Thread.Sleep(20);
                 }
             }
             Assert.True(condition(), "condition not reached; screen: " + Screen);

@@ -1,6 +1,5 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.BoundingBox: an axis-aligned box.
 using System;
-using System.Globalization;
 
 namespace Microsoft.Xna.Framework
 {
@@ -8,7 +7,7 @@ namespace Microsoft.Xna.Framework
     /// An axis-aligned box from its smallest corner Min to its largest corner Max.
     /// </summary>
     [Serializable]
-    public struct BoundingBox : IEquatable<BoundingBox>
+    public struct BoundingBox
     {
         public Vector3 Min;
         public Vector3 Max;
@@ -29,34 +28,5 @@ namespace Microsoft.Xna.Framework
                 && Max.Z >= box.Min.Z && Min.Z <= box.Max.Z;
         }
 
-        public static bool operator ==(BoundingBox a, BoundingBox b)
-        {
-            return a.Min == b.Min && a.Max == b.Max;
-        }
-
-        public static bool operator !=(BoundingBox a, BoundingBox b)
-        {
-            return !(a == b);
-        }
-
-        public bool Equals(BoundingBox other)
-        {
-            return this == other;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is BoundingBox && this == (BoundingBox)obj;
-        }
-
-        public override int GetHashCode()
-        {
-            return HashCode.Combine(Min, Max);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.CurrentCulture, "{{Min:{0} Max:{1}}}", Min, Max);
-        }
     }
 }

@@ -2,7 +2,6 @@
 // conventions (row vectors, right-handed). The work is handed to System.Numerics.Matrix4x4,
 // which shares those conventions and the M11..M44 layout.
 using System;
-using System.Globalization;
 using System.Numerics;
 
 namespace Microsoft.Xna.Framework
@@ -11,7 +10,7 @@ namespace Microsoft.Xna.Framework
     /// A 4x4 transform; a vector is a row multiplied on the left, so A * B applies A first.
     /// </summary>
     [Serializable]
-    public struct Matrix : IEquatable<Matrix>
+    public struct Matrix
     {
         public float M11;
         public float M12;
@@ -114,38 +113,6 @@ namespace Microsoft.Xna.Framework
         public static Matrix operator *(Matrix matrix1, Matrix matrix2)
         {
             return Multiply(matrix1, matrix2);
-        }
-
-        public static bool operator ==(Matrix matrix1, Matrix matrix2)
-        {
-            return matrix1.ToNumerics() == matrix2.ToNumerics();
-        }
-
-        public static bool operator !=(Matrix matrix1, Matrix matrix2)
-        {
-            return !(matrix1 == matrix2);
-        }
-
-        public bool Equals(Matrix other)
-        {
-            return this == other;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is Matrix && this == (Matrix)obj;
-        }
-
-        public override int GetHashCode()
-        {
-            return ToNumerics().GetHashCode();
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.CurrentCulture,
-                "{{ {{M11:{0} M12:{1} M13:{2} M14:{3}}} {{M21:{4} M22:{5} M23:{6} M24:{7}}} {{M31:{8} M32:{9} M33:{10} M34:{11}}} {{M41:{12} M42:{13} M43:{14} M44:{15}}} }}",
-                M11, M12, M13, M14, M21, M22, M23, M24, M31, M32, M33, M34, M41, M42, M43, M44);
         }
 
         internal Matrix4x4 ToNumerics()

@@ -1,7 +1,6 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Quaternion: a rotation as four floats.
 // The work is handed to System.Numerics.Quaternion, which shares XNA's conventions.
 using System;
-using System.Globalization;
 
 namespace Microsoft.Xna.Framework
 {
@@ -9,7 +8,7 @@ namespace Microsoft.Xna.Framework
     /// A rotation (X, Y, Z vector part, W scalar part).
     /// </summary>
     [Serializable]
-    public struct Quaternion : IEquatable<Quaternion>
+    public struct Quaternion
     {
         public float X;
         public float Y;
@@ -35,37 +34,6 @@ namespace Microsoft.Xna.Framework
         public static void Slerp(ref Quaternion quaternion1, ref Quaternion quaternion2, float amount, out Quaternion result)
         {
             result = From(System.Numerics.Quaternion.Slerp(quaternion1.ToNumerics(), quaternion2.ToNumerics(), amount));
-        }
-
-        public static bool operator ==(Quaternion quaternion1, Quaternion quaternion2)
-        {
-            return quaternion1.X == quaternion2.X && quaternion1.Y == quaternion2.Y
-                && quaternion1.Z == quaternion2.Z && quaternion1.W == quaternion2.W;
-        }
-
-        public static bool operator !=(Quaternion quaternion1, Quaternion quaternion2)
-        {
-            return !(quaternion1 == quaternion2);
-        }
-
-        public bool Equals(Quaternion other)
-        {
-            return this == other;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is Quaternion && this == (Quaternion)obj;
-        }
-
-        public override int GetHashCode()
-        {
-            return HashCode.Combine(X, Y, Z, W);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.CurrentCulture, "{{X:{0} Y:{1} Z:{2} W:{3}}}", X, Y, Z, W);
         }
 
         internal System.Numerics.Quaternion ToNumerics()

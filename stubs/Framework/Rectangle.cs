@@ -1,6 +1,5 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Rectangle: an integer rectangle.
 using System;
-using System.Globalization;
 
 namespace Microsoft.Xna.Framework
 {
@@ -8,7 +7,7 @@ namespace Microsoft.Xna.Framework
     /// A rectangle in whole pixels: top-left corner (X, Y), Width and Height.
     /// </summary>
     [Serializable]
-    public struct Rectangle : IEquatable<Rectangle>
+    public struct Rectangle
     {
         public int X;
         public int Y;
@@ -23,34 +22,5 @@ namespace Microsoft.Xna.Framework
             Height = height;
         }
 
-        public static bool operator ==(Rectangle a, Rectangle b)
-        {
-            return a.X == b.X && a.Y == b.Y && a.Width == b.Width && a.Height == b.Height;
-        }
-
-        public static bool operator !=(Rectangle a, Rectangle b)
-        {
-            return !(a == b);
-        }
-
-        public bool Equals(Rectangle other)
-        {
-            return this == other;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is Rectangle && this == (Rectangle)obj;
-        }
-
-        public override int GetHashCode()
-        {
-            return HashCode.Combine(X, Y, Width, Height);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.CurrentCulture, "{{X:{0} Y:{1} Width:{2} Height:{3}}}", X, Y, Width, Height);
-        }
     }
 }

@@ -1,6 +1,5 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Vector2: a 2D vector of floats.
 using System;
-using System.Globalization;
 
 namespace Microsoft.Xna.Framework
 {
@@ -8,7 +7,7 @@ namespace Microsoft.Xna.Framework
     /// Two floats, used for screen positions, sizes and thumbsticks.
     /// </summary>
     [Serializable]
-    public struct Vector2 : IEquatable<Vector2>
+    public struct Vector2
     {
         public float X;
         public float Y;
@@ -65,34 +64,5 @@ namespace Microsoft.Xna.Framework
             return new Vector2(value.X / divider, value.Y / divider);
         }
 
-        public static bool operator ==(Vector2 value1, Vector2 value2)
-        {
-            return value1.X == value2.X && value1.Y == value2.Y;
-        }
-
-        public static bool operator !=(Vector2 value1, Vector2 value2)
-        {
-            return !(value1 == value2);
-        }
-
-        public bool Equals(Vector2 other)
-        {
-            return this == other;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is Vector2 && this == (Vector2)obj;
-        }
-
-        public override int GetHashCode()
-        {
-            return HashCode.Combine(X, Y);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.CurrentCulture, "{{X:{0} Y:{1}}}", X, Y);
-        }
     }
 }

@@ -1,7 +1,6 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Vector3: a 3D vector of floats
 // (right-handed: Up is +Y, Forward is -Z). The work is handed to System.Numerics.Vector3.
 using System;
-using System.Globalization;
 
 namespace Microsoft.Xna.Framework
 {
@@ -9,7 +8,7 @@ namespace Microsoft.Xna.Framework
     /// Three floats, used for positions, directions, rotations in degrees and colours.
     /// </summary>
     [Serializable]
-    public struct Vector3 : IEquatable<Vector3>
+    public struct Vector3
     {
         public float X;
         public float Y;
@@ -108,36 +107,6 @@ namespace Microsoft.Xna.Framework
         public static Vector3 operator /(Vector3 value, float divider)
         {
             return new Vector3(value.X / divider, value.Y / divider, value.Z / divider);
-        }
-
-        public static bool operator ==(Vector3 value1, Vector3 value2)
-        {
-            return value1.X == value2.X && value1.Y == value2.Y && value1.Z == value2.Z;
-        }
-
-        public static bool operator !=(Vector3 value1, Vector3 value2)
-        {
-            return !(value1 == value2);
-        }
-
-        public bool Equals(Vector3 other)
-        {
-            return this == other;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is Vector3 && this == (Vector3)obj;
-        }
-
-        public override int GetHashCode()
-        {
-            return HashCode.Combine(X, Y, Z);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.CurrentCulture, "{{X:{0} Y:{1} Z:{2}}}", X, Y, Z);
         }
 
         internal System.Numerics.Vector3 ToNumerics()

@@ -1,7 +1,6 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Graphics.Color: red, green, blue and alpha
 // as bytes, and the named colours the game uses.
 using System;
-using System.Globalization;
 
 namespace Microsoft.Xna.Framework.Graphics
 {
@@ -9,7 +8,7 @@ namespace Microsoft.Xna.Framework.Graphics
     /// A colour of four bytes (0..255 each).
     /// </summary>
     [Serializable]
-    public struct Color : IEquatable<Color>
+    public struct Color
     {
         byte r;
         byte g;
@@ -107,34 +106,5 @@ namespace Microsoft.Xna.Framework.Graphics
             return new Vector3(r / 255f, g / 255f, b / 255f);
         }
 
-        public static bool operator ==(Color a, Color b)
-        {
-            return a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a;
-        }
-
-        public static bool operator !=(Color a, Color b)
-        {
-            return !(a == b);
-        }
-
-        public bool Equals(Color other)
-        {
-            return this == other;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj is Color && this == (Color)obj;
-        }
-
-        public override int GetHashCode()
-        {
-            return HashCode.Combine(r, g, b, a);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.CurrentCulture, "{{R:{0} G:{1} B:{2} A:{3}}}", r, g, b, a);
-        }
     }
 }
