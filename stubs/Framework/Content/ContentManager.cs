@@ -74,7 +74,7 @@ namespace Microsoft.Xna.Framework.Content
             string path = Path.Combine(root, assetName + extension);
             if (!File.Exists(path))
             {
-                throw new ContentLoadException("Error loading \"" + assetName + "\". File not found: " + path);
+                throw new ContentLoadException("No content file for asset \"" + assetName + "\": " + path);
             }
 
             if (type == typeof(Texture2D))
@@ -126,7 +126,7 @@ namespace Microsoft.Xna.Framework.Content
             {
                 return ".xml";
             }
-            throw new ContentLoadException("Error loading \"" + assetName + "\". The stand-in cannot load content of type " + type.FullName + ".");
+            throw new ContentLoadException("The stand-in cannot load asset \"" + assetName + "\" as " + type.FullName + ".");
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace Microsoft.Xna.Framework.Graphics
         {
             if (inBeginEnd)
             {
-                throw new InvalidOperationException("Begin cannot be called again until End has been successfully called.");
+                throw new InvalidOperationException("Begin called again before End.");
             }
             inBeginEnd = true;
         }
@@ -48,7 +48,7 @@ namespace Microsoft.Xna.Framework.Graphics
         {
             if (!inBeginEnd)
             {
-                throw new InvalidOperationException("Begin must be called successfully before End can be called.");
+                throw new InvalidOperationException("End called without Begin.");
             }
             inBeginEnd = false;
         }
@@ -130,7 +130,7 @@ namespace Microsoft.Xna.Framework.Graphics
         {
             if (!inBeginEnd)
             {
-                throw new InvalidOperationException("Begin must be called successfully before a Draw can be called.");
+                throw new InvalidOperationException("Draw called outside Begin and End.");
             }
         }
     }
