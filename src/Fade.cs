@@ -17,6 +17,14 @@ namespace AvatarOnslaught
         bool fadeToBlack = false;
         bool FadeToNewScene = false;
 
+        /// <summary>
+        /// True from FadeTo until the state is switched at full black.
+        /// </summary>
+        public bool IsFading
+        {
+            get { return FadeToNewScene; }
+        }
+
         GameState nextRoom;
 
         public void LoadContent(Game game)

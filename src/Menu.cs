@@ -129,7 +129,9 @@ namespace AvatarOnslaught
             {
                 Click(this, Buttons.Start, this.selectedIndex);
             }
-            if (Main.Input.IsNewButtonPress(Buttons.B, GameHelper.ControllingPlayer))
+            // B is not passed on while a fade runs: it would clear the controlling player just
+            // before the fade enters the game.
+            if (!Main.Fade.IsFading && Main.Input.IsNewButtonPress(Buttons.B, GameHelper.ControllingPlayer))
             {
                 Click(this, Buttons.B, this.selectedIndex);
             }

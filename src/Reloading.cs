@@ -6,7 +6,7 @@ namespace AvatarOnslaught
     /// <summary>
     /// The reload bar. While the player reloads it fills over ReloadTime less 0.25 s per
     /// ReloadTime level-up, the same wait Player.UpdateReload counts. Player keeps its own timer
-    /// private, so this counts its own time while player.reloading and clears it otherwise.
+    /// private, so this counts its own time while the player reloads and clears it otherwise.
     /// </summary>
     class Reloading
     {
@@ -32,6 +32,10 @@ namespace AvatarOnslaught
         SpriteFont font;
         Texture2D pixel;
         float time;
+        /// <summary>
+        /// The player's reloading flag as Draw last saw it.
+        /// </summary>
+        bool isReloading;
 
         public void LoadContent(Game game)
         {
@@ -40,10 +44,15 @@ namespace AvatarOnslaught
         }
 
         /// <summary>
-        /// Nothing to advance here: the time is counted in Draw, which is given the player.
+        /// Counts the reload time. GUI updates it only while the game runs, as Player counts its
+        /// own, so a pause stops both.
         /// </summary>
         public void Update(GameTime gameTime)
         {
+            if (isReloading)
+            {
+                time += (float)gameTime.ElapsedGameTime.TotalSeconds;
+            }
         }
 
         /// <summary>
@@ -51,13 +60,12 @@ namespace AvatarOnslaught
         /// </summary>
         public void Draw(Player player, GameTime gameTime, SpriteBatch spriteBatch)
         {
-            if (!player.reloading)
+            isReloading = player.reloading;
+            if (!isReloading)
             {
                 time = 0f;
                 return;
             }
-
-            time += (float)gameTime.ElapsedGameTime.TotalSeconds;
 
             // For example, 0.9 s into a 2.3 s wait with one level-up gives 0.9 / 2.05, about 0.44.
             float progress = MathHelper.Clamp(time / (ReloadTime - LevelUpStep * LevelUps.ReloadTime), 0f, 1f);

@@ -72,6 +72,20 @@ namespace Tests
         }
 
         [Fact]
+        public void BDuringTheFadeIntoPlayIsIgnored()
+        {
+            using (Session session = new Session())
+            {
+                session.ToMainMenu();
+                session.Press(Buttons.A);
+                session.Press(Buttons.B);
+                session.StepUntil(() => Main.GameState == GameState.Gameplay && Main.Fade.hasFadedIn);
+
+                Assert.Equal(PlayerIndex.One, GameHelper.ControllingPlayer);
+            }
+        }
+
+        [Fact]
         public void SigningOutReturnsToTheStartScreen()
         {
             using (Session session = new Session())

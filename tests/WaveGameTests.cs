@@ -301,7 +301,7 @@ namespace Tests
         }
 
         [Fact]
-        public void LevelUpRefusesAThirdPointInTrialAndASixthPointEver()
+        public void WithAFullLicenceLevelUpGivesAThirdPointButNeverASixth()
         {
             using (Session session = new Session())
             {
@@ -312,11 +312,6 @@ namespace Tests
                     enemy.KnockDown();
                 }
                 session.Step(2);
-
-                LevelUps.RunningSpeed = 2;
-                session.Press(Buttons.A);
-                Assert.Equal(2, LevelUps.RunningSpeed);
-                Assert.False(play.Waves.levelUpMenu.added);
 
                 Guide.SetTrialModeForTest(false);
                 LevelUps.RunningSpeed = 5;

@@ -15,7 +15,6 @@ namespace Microsoft.Xna.Framework.Audio
         string name;
         CueState state = CueState.Prepared;
         AudioEngine engine;
-        bool isDisposed;
 
         internal SoundBank SoundBank;
         internal string Category;
@@ -41,11 +40,6 @@ namespace Microsoft.Xna.Framework.Audio
         public bool IsStopped
         {
             get { return state == CueState.Stopped; }
-        }
-
-        public bool IsDisposed
-        {
-            get { return isDisposed; }
         }
 
         /// <summary>
@@ -82,7 +76,6 @@ namespace Microsoft.Xna.Framework.Audio
         public void Dispose()
         {
             Stop(AudioStopOptions.Immediate);
-            isDisposed = true;
         }
     }
 }

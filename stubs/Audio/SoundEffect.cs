@@ -8,16 +8,8 @@ namespace Microsoft.Xna.Framework.Audio
     /// </summary>
     public class SoundEffect
     {
-        string name;
-
-        internal SoundEffect(string name)
+        internal SoundEffect()
         {
-            this.name = name;
-        }
-
-        public string Name
-        {
-            get { return name; }
         }
 
         /// <summary>

@@ -4,7 +4,7 @@ namespace Microsoft.Xna.Framework.Audio
 {
     /// <summary>
     /// One playable copy of a sound. It keeps its settings and state and makes no sound; a
-    /// played instance stays Playing until it is stopped or paused.
+    /// played instance stays Playing.
     /// </summary>
     public class SoundEffectInstance
     {
@@ -27,11 +27,6 @@ namespace Microsoft.Xna.Framework.Audio
         public void Play()
         {
             state = SoundState.Playing;
-        }
-
-        public void Stop()
-        {
-            state = SoundState.Stopped;
         }
     }
 }

@@ -15,7 +15,6 @@ namespace CustomAvatarAnimation
     /// </summary>
     public class CustomAvatarAnimationPlayer
     {
-        string name;
         TimeSpan length;
         List<Keyframe> keyframes;
         TimeSpan currentPosition;
@@ -27,16 +26,10 @@ namespace CustomAvatarAnimation
         /// </summary>
         public CustomAvatarAnimationPlayer(string name, TimeSpan length, List<Keyframe> keyframes)
         {
-            this.name = name;
             this.length = length;
             this.keyframes = keyframes;
             boneTransformsView = new ReadOnlyCollection<Matrix>(boneTransforms);
             CurrentPosition = TimeSpan.Zero;
-        }
-
-        public string Name
-        {
-            get { return name; }
         }
 
         public TimeSpan Length

@@ -20,17 +20,6 @@ namespace Microsoft.Xna.Framework
         {
         }
 
-        public int Count
-        {
-            get
-            {
-                lock (sync)
-                {
-                    return items.Count;
-                }
-            }
-        }
-
         public void Add(IGameComponent item)
         {
             bool initializeNow;
@@ -51,15 +40,6 @@ namespace Microsoft.Xna.Framework
                 {
                     items.Add(item);
                 }
-            }
-        }
-
-        public bool Remove(IGameComponent item)
-        {
-            lock (sync)
-            {
-                notYetInitialized.Remove(item);
-                return items.Remove(item);
             }
         }
 

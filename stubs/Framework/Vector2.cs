@@ -39,26 +39,6 @@ namespace Microsoft.Xna.Framework
             return new Vector2(value1.X - value2.X, value1.Y - value2.Y);
         }
 
-        public static Vector2 operator -(Vector2 value)
-        {
-            return new Vector2(-value.X, -value.Y);
-        }
-
-        public static Vector2 operator *(Vector2 value1, Vector2 value2)
-        {
-            return new Vector2(value1.X * value2.X, value1.Y * value2.Y);
-        }
-
-        public static Vector2 operator *(Vector2 value, float scaleFactor)
-        {
-            return new Vector2(value.X * scaleFactor, value.Y * scaleFactor);
-        }
-
-        public static Vector2 operator *(float scaleFactor, Vector2 value)
-        {
-            return new Vector2(value.X * scaleFactor, value.Y * scaleFactor);
-        }
-
         public static Vector2 operator /(Vector2 value, float divider)
         {
             return new Vector2(value.X / divider, value.Y / divider);

@@ -42,14 +42,7 @@ namespace Microsoft.Xna.Framework.GamerServices
         static ReadOnlyCollection<int> parentBones = new ReadOnlyCollection<int>(parents);
         static ReadOnlyCollection<Matrix> bindPose = new ReadOnlyCollection<Matrix>(CreateBindPose());
 
-        bool isDisposed;
-
         public AvatarRenderer(AvatarDescription avatarDescription)
-            : this(avatarDescription, true)
-        {
-        }
-
-        public AvatarRenderer(AvatarDescription avatarDescription, bool useLoadingEffect)
         {
             World = Matrix.Identity;
             View = Matrix.Identity;
@@ -89,14 +82,11 @@ namespace Microsoft.Xna.Framework.GamerServices
         {
         }
 
-        public bool IsDisposed
-        {
-            get { return isDisposed; }
-        }
-
+        /// <summary>
+        /// Holds nothing to free.
+        /// </summary>
         public void Dispose()
         {
-            isDisposed = true;
         }
 
         /// <summary>

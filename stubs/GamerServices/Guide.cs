@@ -55,16 +55,12 @@ namespace Microsoft.Xna.Framework.GamerServices
         }
 
         /// <summary>
-        /// Completes at once: the callback runs before this returns, and
-        /// EndShowStorageDeviceSelector gives the one device.
+        /// Prints `guide: storage device` and completes at once: the callback runs before this
+        /// returns, and EndShowStorageDeviceSelector gives the one device.
         /// </summary>
         public static IAsyncResult BeginShowStorageDeviceSelector(PlayerIndex player, AsyncCallback callback, object state)
         {
-            return BeginShowStorageDeviceSelector(callback, state);
-        }
-
-        public static IAsyncResult BeginShowStorageDeviceSelector(AsyncCallback callback, object state)
-        {
+            StandInLog.Write("guide: storage device");
             IAsyncResult result = new CompletedAsyncResult(state);
             if (callback != null)
             {

@@ -31,7 +31,6 @@ namespace Microsoft.Xna.Framework.Net
         List<NetworkGamer> allGamers = new List<NetworkGamer>();
         GamerCollection<LocalNetworkGamer> localGamersView;
         GamerCollection<NetworkGamer> allGamersView;
-        bool isDisposed;
 
         /// <summary>
         /// A new view of the session whose views are given. The signed-in profiles, up to
@@ -125,11 +124,6 @@ namespace Microsoft.Xna.Framework.Net
         {
         }
 
-        public bool IsDisposed
-        {
-            get { return isDisposed; }
-        }
-
         /// <summary>
         /// This view's gamers leave the other views; a created session can no longer be found.
         /// </summary>
@@ -141,7 +135,6 @@ namespace Microsoft.Xna.Framework.Net
                 views[i].allGamers.RemoveAll(gamer => localGamers.Contains(gamer.Original));
             }
             createdSessions.Remove(this);
-            isDisposed = true;
         }
 
         /// <summary>

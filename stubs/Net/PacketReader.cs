@@ -14,17 +14,6 @@ namespace Microsoft.Xna.Framework.Net
         {
         }
 
-        public int Length
-        {
-            get { return (int)BaseStream.Length; }
-        }
-
-        public int Position
-        {
-            get { return (int)BaseStream.Position; }
-            set { BaseStream.Position = value; }
-        }
-
         /// <summary>
         /// Replaces the contents with a received packet and rewinds to its start.
         /// </summary>

@@ -14,17 +14,6 @@ namespace Microsoft.Xna.Framework.Net
         {
         }
 
-        public int Length
-        {
-            get { return (int)BaseStream.Length; }
-        }
-
-        public int Position
-        {
-            get { return (int)BaseStream.Position; }
-            set { BaseStream.Position = value; }
-        }
-
         /// <summary>
         /// The packet written so far; the writer is left empty, as sending leaves it.
         /// </summary>

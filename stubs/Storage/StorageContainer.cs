@@ -10,7 +10,6 @@ namespace Microsoft.Xna.Framework.Storage
     public class StorageContainer : IDisposable
     {
         string path;
-        bool isDisposed;
 
         internal StorageContainer(string path)
         {
@@ -22,17 +21,11 @@ namespace Microsoft.Xna.Framework.Storage
             get { return path; }
         }
 
-        public bool IsDisposed
-        {
-            get { return isDisposed; }
-        }
-
         /// <summary>
-        /// Files are written straight to disk, so closing the container only marks it closed.
+        /// Files are written straight to disk, so closing the container has nothing to do.
         /// </summary>
         public void Dispose()
         {
-            isDisposed = true;
         }
     }
 }

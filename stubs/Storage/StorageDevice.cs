@@ -27,14 +27,6 @@ namespace Microsoft.Xna.Framework.Storage
         }
 
         /// <summary>
-        /// The folder's drive is always there.
-        /// </summary>
-        public bool IsConnected
-        {
-            get { return true; }
-        }
-
-        /// <summary>
         /// Opens the title's container, making its folder if it is not there yet.
         /// </summary>
         public StorageContainer OpenContainer(string titleName)

@@ -28,13 +28,7 @@ namespace Microsoft.Xna.Framework.Content
         string rootDirectory = string.Empty;
 
         public ContentManager(IServiceProvider serviceProvider)
-            : this(serviceProvider, string.Empty)
         {
-        }
-
-        public ContentManager(IServiceProvider serviceProvider, string rootDirectory)
-        {
-            this.rootDirectory = rootDirectory;
         }
 
         public string RootDirectory
@@ -87,7 +81,7 @@ namespace Microsoft.Xna.Framework.Content
             }
             if (type == typeof(SoundEffect))
             {
-                return new SoundEffect(assetName);
+                return new SoundEffect();
             }
             if (type == typeof(Effect))
             {

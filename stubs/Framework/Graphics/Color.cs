@@ -37,25 +37,21 @@ namespace Microsoft.Xna.Framework.Graphics
         public byte R
         {
             get { return r; }
-            set { r = value; }
         }
 
         public byte G
         {
             get { return g; }
-            set { g = value; }
         }
 
         public byte B
         {
             get { return b; }
-            set { b = value; }
         }
 
         public byte A
         {
             get { return a; }
-            set { a = value; }
         }
 
         public static Color Black

@@ -2,22 +2,15 @@
 namespace Microsoft.Xna.Framework.Graphics
 {
     /// <summary>
-    /// A display's width and height in pixels.
+    /// A display's height in pixels.
     /// </summary>
     public class DisplayMode
     {
-        readonly int width;
         readonly int height;
 
-        internal DisplayMode(int width, int height)
+        internal DisplayMode(int height)
         {
-            this.width = width;
             this.height = height;
-        }
-
-        public int Width
-        {
-            get { return width; }
         }
 
         public int Height

@@ -20,20 +20,5 @@ namespace Microsoft.Xna.Framework.Graphics
         {
             Value = value;
         }
-
-        public void SetValue(Vector2 value)
-        {
-            Value = value;
-        }
-
-        public void SetValue(Matrix value)
-        {
-            Value = value;
-        }
-
-        public void SetValue(Texture value)
-        {
-            Value = value;
-        }
     }
 }

@@ -8,14 +8,13 @@ namespace Microsoft.Xna.Framework.Graphics
     public sealed class GraphicsAdapter
     {
         /// <summary>
-        /// The display mode the stand-in reports: 1280x720.
+        /// The height of the display mode the stand-in reports (1280x720).
         /// </summary>
-        const int DisplayWidth = 1280;
         const int DisplayHeight = 720;
 
         static readonly GraphicsAdapter defaultAdapter = new GraphicsAdapter();
 
-        readonly DisplayMode currentDisplayMode = new DisplayMode(DisplayWidth, DisplayHeight);
+        readonly DisplayMode currentDisplayMode = new DisplayMode(DisplayHeight);
 
         GraphicsAdapter()
         {

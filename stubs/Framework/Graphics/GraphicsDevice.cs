@@ -33,7 +33,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public Viewport Viewport
         {
             get { return viewport; }
-            set { viewport = value; }
         }
 
         public RenderState RenderState

@@ -68,17 +68,7 @@ namespace Microsoft.Xna.Framework.Graphics
             RecordTexture(texture);
         }
 
-        public void Draw(Texture2D texture, Rectangle destinationRectangle, Rectangle? sourceRectangle, Color color)
-        {
-            RecordTexture(texture);
-        }
-
         public void Draw(Texture2D texture, Vector2 position, Rectangle? sourceRectangle, Color color, float rotation, Vector2 origin, float scale, SpriteEffects effects, float layerDepth)
-        {
-            RecordTexture(texture);
-        }
-
-        public void Draw(Texture2D texture, Vector2 position, Rectangle? sourceRectangle, Color color, float rotation, Vector2 origin, Vector2 scale, SpriteEffects effects, float layerDepth)
         {
             RecordTexture(texture);
         }

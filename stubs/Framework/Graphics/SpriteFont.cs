@@ -22,8 +22,8 @@ namespace Microsoft.Xna.Framework.Graphics
         const float LineHeightPerSize = 4f / 3f;
 
         readonly float size;
-        int lineSpacing;
-        float spacing;
+        readonly int lineSpacing;
+        readonly float spacing;
 
         internal SpriteFont(float size, float spacing)
         {
@@ -38,16 +38,6 @@ namespace Microsoft.Xna.Framework.Graphics
         public int LineSpacing
         {
             get { return lineSpacing; }
-            set { lineSpacing = value; }
-        }
-
-        /// <summary>
-        /// Extra pixels between characters.
-        /// </summary>
-        public float Spacing
-        {
-            get { return spacing; }
-            set { spacing = value; }
         }
 
         /// <summary>
