@@ -1,3 +1,4 @@
+using LGSE.Helpers;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
@@ -22,13 +23,12 @@ namespace AvatarOnslaught
 
         public float alpha;
 
-        Model model;
-        Matrix[] transforms;
+        ModelEntity model = new ModelEntity("Level/Line");
 
         public void LoadContent(Game game)
         {
-            model = game.Content.Load<Model>("Level/Line");
-            transforms = new Matrix[model.Bones.Count];
+            model.LoadContent(game);
+            model.Position = new Vector3(CentreX, Height, WaveManager.LineZ);
         }
 
         public void Update(GameTime gameTime, WaveManager waveManager)
@@ -39,20 +39,9 @@ namespace AvatarOnslaught
 
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
-            Matrix world = Matrix.CreateTranslation(new Vector3(CentreX, Height, WaveManager.LineZ));
-            model.CopyAbsoluteBoneTransformsTo(transforms);
-
-            foreach (ModelMesh mesh in model.Meshes)
-            {
-                foreach (BasicEffect effect in mesh.Effects)
-                {
-                    effect.World = transforms[mesh.ParentBone.Index] * world;
-                    effect.View = Main.Camera.ViewMatrix;
-                    effect.Projection = Main.Camera.ProjectionMatrix;
-                    effect.Alpha = alpha;
-                }
-                mesh.Draw();
-            }
+            model.Alpha = alpha;
+            model.Update(gameTime);
+            model.Draw(gameTime, spriteBatch);
         }
     }
 }

@@ -51,20 +51,12 @@ namespace AvatarOnslaught
         }
 
         /// <summary>
-        /// Draws as the base does, with the animation's pose instead of the bind pose. Nothing is
-        /// drawn until a description is set: the first menu frame is drawn before
-        /// MenuBackground's first Update sets it.
+        /// Draws with the animation's pose. The first menu frame is drawn before
+        /// MenuBackground's first Update sets the description, so then nothing is drawn.
         /// </summary>
         public override void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
-            if (isVisible && avatarRenderer != null && avatarRenderer.IsLoaded)
-            {
-                avatarRenderer.World = WorldMatrix;
-                avatarRenderer.View = Main.Camera.ViewMatrix;
-                avatarRenderer.Projection = Main.Camera.ProjectionMatrix;
-                avatarRenderer.AmbientLightColor = new Vector3(AmbientColour);
-                avatarRenderer.Draw(animation.BoneTransforms, animation.Expression);
-            }
+            DrawPose(animation.BoneTransforms, animation.Expression);
         }
     }
 }

@@ -9,9 +9,6 @@ namespace Microsoft.Xna.Framework
     /// </summary>
     public class DrawableGameComponent : GameComponent, IDrawable
     {
-        bool visible = true;
-        int drawOrder;
-
         public DrawableGameComponent(Game game)
             : base(game)
         {
@@ -22,17 +19,9 @@ namespace Microsoft.Xna.Framework
             get { return Game.GraphicsDevice; }
         }
 
-        public bool Visible
-        {
-            get { return visible; }
-            set { visible = value; }
-        }
+        public bool Visible { get; set; } = true;
 
-        public int DrawOrder
-        {
-            get { return drawOrder; }
-            set { drawOrder = value; }
-        }
+        public int DrawOrder { get; set; }
 
         public override void Initialize()
         {

@@ -28,7 +28,6 @@ namespace Microsoft.Xna.Framework
         readonly GameServiceContainer services = new GameServiceContainer();
         readonly GameComponentCollection components = new GameComponentCollection();
         readonly ContentManager content;
-        bool isFixedTimeStep = true;
         bool started;
         bool exitRequested;
         bool disposed;
@@ -73,11 +72,7 @@ namespace Microsoft.Xna.Framework
         /// <summary>
         /// Kept as set; the stand-in always steps at 1/60 s.
         /// </summary>
-        public bool IsFixedTimeStep
-        {
-            get { return isFixedTimeStep; }
-            set { isFixedTimeStep = value; }
-        }
+        public bool IsFixedTimeStep { get; set; } = true;
 
         /// <summary>
         /// Stand-in only: true once Exit was called.

@@ -7,8 +7,6 @@ namespace Microsoft.Xna.Framework
     public class GameComponent : IGameComponent, IUpdateable
     {
         Game game;
-        bool enabled = true;
-        int updateOrder;
 
         public GameComponent(Game game)
         {
@@ -20,17 +18,9 @@ namespace Microsoft.Xna.Framework
             get { return game; }
         }
 
-        public bool Enabled
-        {
-            get { return enabled; }
-            set { enabled = value; }
-        }
+        public bool Enabled { get; set; } = true;
 
-        public int UpdateOrder
-        {
-            get { return updateOrder; }
-            set { updateOrder = value; }
-        }
+        public int UpdateOrder { get; set; }
 
         public virtual void Initialize()
         {

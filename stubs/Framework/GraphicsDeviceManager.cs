@@ -18,7 +18,6 @@ namespace Microsoft.Xna.Framework
         GraphicsDevice graphicsDevice;
         int preferredBackBufferWidth = DefaultBackBufferWidth;
         int preferredBackBufferHeight = DefaultBackBufferHeight;
-        bool preferMultiSampling;
 
         public GraphicsDeviceManager(Game game)
         {
@@ -45,11 +44,7 @@ namespace Microsoft.Xna.Framework
             set { preferredBackBufferHeight = value; }
         }
 
-        public bool PreferMultiSampling
-        {
-            get { return preferMultiSampling; }
-            set { preferMultiSampling = value; }
-        }
+        public bool PreferMultiSampling { get; set; }
 
         /// <summary>
         /// Makes the device with the preferred back-buffer size, once.

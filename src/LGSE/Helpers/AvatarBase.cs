@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
@@ -68,9 +69,21 @@ namespace LGSE.Helpers
         }
 
         /// <summary>
-        /// Draws the avatar with Main.Camera while it is visible and its renderer has loaded.
+        /// Draws the avatar in its bind pose.
         /// </summary>
         public virtual void Draw(GameTime gameTime, SpriteBatch spriteBatch)
+        {
+            if (avatarRenderer != null)
+            {
+                DrawPose(avatarRenderer.BindPose, new AvatarExpression());
+            }
+        }
+
+        /// <summary>
+        /// Draws the avatar in this pose with Main.Camera while it is visible and its renderer has
+        /// loaded. Nothing is drawn until a description is set.
+        /// </summary>
+        protected void DrawPose(IList<Matrix> bones, AvatarExpression expression)
         {
             if (isVisible && avatarRenderer != null && avatarRenderer.IsLoaded)
             {
@@ -79,7 +92,7 @@ namespace LGSE.Helpers
                 avatarRenderer.Projection = Main.Camera.ProjectionMatrix;
                 avatarRenderer.AmbientLightColor = new Vector3(AmbientColour);
 
-                avatarRenderer.Draw(avatarRenderer.BindPose, new AvatarExpression());
+                avatarRenderer.Draw(bones, expression);
             }
         }
 

@@ -14,6 +14,10 @@ namespace LGSE.Helpers
         public Vector3 Rotation;
         public float Scale = 1f;
         public Matrix World = Matrix.Identity;
+        /// <summary>
+        /// Opacity of the meshes, 0 to 1.
+        /// </summary>
+        public float Alpha = 1f;
 
         string asset;
         Model model;
@@ -57,6 +61,7 @@ namespace LGSE.Helpers
                     effect.World = boneTransforms[mesh.ParentBone.Index] * World;
                     effect.View = Main.Camera.ViewMatrix;
                     effect.Projection = Main.Camera.ProjectionMatrix;
+                    effect.Alpha = Alpha;
                 }
 
                 mesh.Draw();

@@ -7,58 +7,22 @@ namespace Microsoft.Xna.Framework.Graphics
     /// </summary>
     public class RenderState
     {
-        bool depthBufferEnable = true;
-        bool depthBufferWriteEnable = true;
-        bool alphaBlendEnable;
-        Blend sourceBlend = Blend.One;
-        Blend destinationBlend = Blend.Zero;
-        bool alphaTestEnable;
-        CullMode cullMode = CullMode.CullCounterClockwiseFace;
-
         internal RenderState()
         {
         }
 
-        public bool DepthBufferEnable
-        {
-            get { return depthBufferEnable; }
-            set { depthBufferEnable = value; }
-        }
+        public bool DepthBufferEnable { get; set; } = true;
 
-        public bool DepthBufferWriteEnable
-        {
-            get { return depthBufferWriteEnable; }
-            set { depthBufferWriteEnable = value; }
-        }
+        public bool DepthBufferWriteEnable { get; set; } = true;
 
-        public bool AlphaBlendEnable
-        {
-            get { return alphaBlendEnable; }
-            set { alphaBlendEnable = value; }
-        }
+        public bool AlphaBlendEnable { get; set; }
 
-        public Blend SourceBlend
-        {
-            get { return sourceBlend; }
-            set { sourceBlend = value; }
-        }
+        public Blend SourceBlend { get; set; } = Blend.One;
 
-        public Blend DestinationBlend
-        {
-            get { return destinationBlend; }
-            set { destinationBlend = value; }
-        }
+        public Blend DestinationBlend { get; set; } = Blend.Zero;
 
-        public bool AlphaTestEnable
-        {
-            get { return alphaTestEnable; }
-            set { alphaTestEnable = value; }
-        }
+        public bool AlphaTestEnable { get; set; }
 
-        public CullMode CullMode
-        {
-            get { return cullMode; }
-            set { cullMode = value; }
-        }
+        public CullMode CullMode { get; set; } = CullMode.CullCounterClockwiseFace;
     }
 }

@@ -7,23 +7,12 @@ namespace Microsoft.Xna.Framework.Graphics
     /// </summary>
     public class SamplerState
     {
-        TextureAddressMode addressU = TextureAddressMode.Wrap;
-        TextureAddressMode addressV = TextureAddressMode.Wrap;
-
         internal SamplerState()
         {
         }
 
-        public TextureAddressMode AddressU
-        {
-            get { return addressU; }
-            set { addressU = value; }
-        }
+        public TextureAddressMode AddressU { get; set; } = TextureAddressMode.Wrap;
 
-        public TextureAddressMode AddressV
-        {
-            get { return addressV; }
-            set { addressV = value; }
-        }
+        public TextureAddressMode AddressV { get; set; } = TextureAddressMode.Wrap;
     }
 }
