@@ -1,38 +1,17 @@
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
+using LGSE.Helpers;
 
 namespace AvatarOnslaught
 {
     /// <summary>
     /// A snowball. Shoot sends it straight along Z: away from the player (-Z) or toward the
-    /// player (+Z). It stops once it has flown MaxDistance. A snowball in hand does not fly; it
+    /// player (+Z). It stops once it has flown 40 units. A snowball in hand does not fly; it
     /// follows offsetMatrix instead.
     /// </summary>
     class Bullet
     {
-        /// <summary>
-        /// Flight speed in units per second before any level-ups.
-        /// </summary>
-        const float BaseSpeed = 10f;
-        /// <summary>
-        /// Extra speed per BalloonSpeed level. Only the player's snowballs get it, so level 5
-        /// gives 10 + 5 * 1.5 = 17.5 units per second.
-        /// </summary>
-        const float SpeedStep = 1.5f;
-        /// <summary>
-        /// A thrown snowball stops after this many units.
-        /// </summary>
-        const float MaxDistance = 40f;
-        /// <summary>
-        /// Shoot is given a position on the ground; the snowball leaves the hand this high above it.
-        /// </summary>
-        const float ThrowHeight = 1.0f;
-        /// <summary>
-        /// Half the edge of the box used for hits.
-        /// </summary>
-        const float HalfSize = 0.1f;
-
         public bool isShooting;
         public bool enemyBullet;
         public bool isInHand;
@@ -45,13 +24,11 @@ namespace AvatarOnslaught
         float direction;
         float speed;
 
-        Model model;
-        Matrix[] transforms;
+        ModelEntity model = new ModelEntity("Weapons/Snowball");
 
         public void LoadContent(Game game)
         {
-            model = game.Content.Load<Model>("Weapons/Snowball");
-            transforms = new Matrix[model.Bones.Count];
+            model.LoadContent(game);
         }
 
         /// <summary>
@@ -60,7 +37,8 @@ namespace AvatarOnslaught
         /// </summary>
         public void Shoot(Vector3 position, bool away)
         {
-            this.position = position + new Vector3(0f, ThrowHeight, 0f);
+            // Leaves the hand 1 unit above the given ground position.
+            this.position = position + new Vector3(0f, 1.0f, 0f);
             startPosition = this.position;
 
             if (away)
@@ -68,10 +46,11 @@ namespace AvatarOnslaught
             else
                 direction = 1f;
 
+            // Units per second.
             if (enemyBullet)
-                speed = BaseSpeed;
+                speed = 10f;
             else
-                speed = BaseSpeed + SpeedStep * LevelUps.BalloonSpeed;
+                speed = 10f + 1.5f * LevelUps.BalloonSpeed;
 
             isShooting = true;
             UpdateBoundingBox();
@@ -96,7 +75,7 @@ namespace AvatarOnslaught
 
             position.Z += direction * speed * (float)gameTime.ElapsedGameTime.TotalSeconds;
 
-            if (Math.Abs(position.Z - startPosition.Z) > MaxDistance)
+            if (Math.Abs(position.Z - startPosition.Z) > 40f)
             {
                 isShooting = false;
             }
@@ -106,7 +85,7 @@ namespace AvatarOnslaught
 
         void UpdateBoundingBox()
         {
-            boundingBox = new BoundingBox(position - new Vector3(HalfSize), position + new Vector3(HalfSize));
+            boundingBox = new BoundingBox(position - new Vector3(0.1f), position + new Vector3(0.1f));
         }
 
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
@@ -114,21 +93,9 @@ namespace AvatarOnslaught
             if (!isShooting && !isInHand)
                 return;
 
-            Matrix world = Matrix.CreateTranslation(position);
-            model.CopyAbsoluteBoneTransformsTo(transforms);
-
-            foreach (ModelMesh mesh in model.Meshes)
-            {
-                foreach (BasicEffect effect in mesh.Effects)
-                {
-                    effect.EnableDefaultLighting();
-                    effect.World = transforms[mesh.ParentBone.Index] * world;
-                    effect.View = Main.Camera.ViewMatrix;
-                    effect.Projection = Main.Camera.ProjectionMatrix;
-                    effect.DiffuseColor = Color.ToVector3();
-                }
-                mesh.Draw();
-            }
+            model.Position = position;
+            model.Update(gameTime);
+            model.Draw(gameTime, spriteBatch);
         }
     }
 }

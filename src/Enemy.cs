@@ -13,45 +13,6 @@ namespace AvatarOnslaught
     /// </summary>
     class Enemy
     {
-        #region Numbers
-        /// <summary>
-        /// Units per second for walkers and runners.
-        /// </summary>
-        const float WalkSpeed = 1.5f;
-        const float RunSpeed = 3f;
-
-        /// <summary>
-        /// The Z where grenaders and cannons stop to throw. Cannons stay further back.
-        /// </summary>
-        const float GrenaderStopZ = -12f;
-        const float CannonStopZ = -20f;
-
-        /// <summary>
-        /// Seconds between throws once stopped.
-        /// </summary>
-        const float GrenaderThrowInterval = 3f;
-        const float CannonThrowInterval = 4f;
-
-        /// <summary>
-        /// Points for a knock-down, before the player's multiplier.
-        /// </summary>
-        const int SoldierPoints = 100;
-        const int RunnerPoints = 150;
-        const int GrenaderPoints = 200;
-        const int CannonPoints = 250;
-
-        /// <summary>
-        /// Half the width and depth of the hit box, and its height.
-        /// </summary>
-        const float HalfWidth = 0.3f;
-        const float Height = 1.7f;
-
-        /// <summary>
-        /// Smoke puffs for a cannon shot and for a knock-down.
-        /// </summary>
-        const int SmokeParticles = 5;
-        #endregion
-
         public EnemyType Type;
         public Vector3 Position;
         public BoundingBox boundingBox;
@@ -76,16 +37,16 @@ namespace AvatarOnslaught
             switch (type)
             {
                 case EnemyType.soldier:
-                    Points = SoldierPoints;
+                    Points = 100;
                     break;
                 case EnemyType.runner:
-                    Points = RunnerPoints;
+                    Points = 150;
                     break;
                 case EnemyType.grenader:
-                    Points = GrenaderPoints;
+                    Points = 200;
                     break;
                 case EnemyType.cannon:
-                    Points = CannonPoints;
+                    Points = 250;
                     break;
             }
 
@@ -125,9 +86,9 @@ namespace AvatarOnslaught
             get
             {
                 if (Type == EnemyType.grenader)
-                    return GrenaderStopZ;
+                    return -12f;
                 if (Type == EnemyType.cannon)
-                    return CannonStopZ;
+                    return -20f;
                 return float.MaxValue;
             }
         }
@@ -138,7 +99,7 @@ namespace AvatarOnslaught
             blended.LoopAnimation = false;
             blended.Play(animations[(int)EnemyAnimation.Faint]);
 
-            for (int i = 0; i < SmokeParticles; i++)
+            for (int i = 0; i < 5; i++)
             {
                 Main.DarkSmoke.AddParticle(Position, Vector3.Zero);
             }
@@ -153,9 +114,9 @@ namespace AvatarOnslaught
                 if (Position.Z < StopZ)
                 {
                     if (Type == EnemyType.runner)
-                        Position.Z += RunSpeed * elapsed;
+                        Position.Z += 3f * elapsed;
                     else
-                        Position.Z += WalkSpeed * elapsed;
+                        Position.Z += 1.5f * elapsed;
 
                     // A thrower never walks past its own distance.
                     if (Position.Z > StopZ)
@@ -185,9 +146,9 @@ namespace AvatarOnslaught
         {
             throwTimer += elapsed;
 
-            float interval = GrenaderThrowInterval;
+            float interval = 3f;
             if (Type == EnemyType.cannon)
-                interval = CannonThrowInterval;
+                interval = 4f;
 
             if (throwTimer >= interval && !bullet.isShooting)
             {
@@ -201,7 +162,7 @@ namespace AvatarOnslaught
 
                 if (Type == EnemyType.cannon)
                 {
-                    for (int i = 0; i < SmokeParticles; i++)
+                    for (int i = 0; i < 5; i++)
                     {
                         Main.Smoke.AddParticle(Position, Vector3.Zero);
                     }
@@ -211,7 +172,7 @@ namespace AvatarOnslaught
 
         void UpdateBoundingBox()
         {
-            boundingBox = new BoundingBox(Position + new Vector3(-HalfWidth, 0f, -HalfWidth), Position + new Vector3(HalfWidth, Height, HalfWidth));
+            boundingBox = new BoundingBox(Position + new Vector3(-0.3f, 0f, -0.3f), Position + new Vector3(0.3f, 1.7f, 0.3f));
         }
 
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch)

@@ -10,20 +10,6 @@ namespace AvatarOnslaught
     /// </summary>
     class Reloading
     {
-        const string Text = "Reloading";
-        /// <summary>
-        /// Seconds each ReloadTime level takes off the wait, as in Player.UpdateReload.
-        /// </summary>
-        const float LevelUpStep = 0.25f;
-        /// <summary>
-        /// The bar sits under the text, both centred where the GUI shows the ammo count.
-        /// </summary>
-        const int CentreX = 1082;
-        const int TextY = 580;
-        const int BarY = 635;
-        const int BarWidth = 200;
-        const int BarHeight = 16;
-
         /// <summary>
         /// The full wait before level-ups. GUI sets it from the player each Draw.
         /// </summary>
@@ -68,15 +54,16 @@ namespace AvatarOnslaught
             }
 
             // For example, 0.9 s into a 2.3 s wait with one level-up gives 0.9 / 2.05, about 0.44.
-            float progress = MathHelper.Clamp(time / (ReloadTime - LevelUpStep * LevelUps.ReloadTime), 0f, 1f);
+            float progress = MathHelper.Clamp(time / (ReloadTime - 0.25f * LevelUps.ReloadTime), 0f, 1f);
 
-            Vector2 textPosition = new Vector2(CentreX - font.MeasureString(Text).X / 2, TextY);
-            spriteBatch.DrawString(font, Text, textPosition + new Vector2(1, 1), Color.Black);
-            spriteBatch.DrawString(font, Text, textPosition, Color.LightGray);
+            // The text and the bar under it are centred at 1082, where the GUI shows the ammo count.
+            Vector2 textPosition = new Vector2(1082 - font.MeasureString("Reloading").X / 2, 580);
+            spriteBatch.DrawString(font, "Reloading", textPosition + new Vector2(1, 1), Color.Black);
+            spriteBatch.DrawString(font, "Reloading", textPosition, Color.LightGray);
 
-            Rectangle bar = new Rectangle(CentreX - BarWidth / 2, BarY, BarWidth, BarHeight);
+            Rectangle bar = new Rectangle(982, 635, 200, 16);
             spriteBatch.Draw(pixel, bar, Color.Black);
-            spriteBatch.Draw(pixel, new Rectangle(bar.X, bar.Y, (int)(BarWidth * progress), BarHeight), Color.DarkRed);
+            spriteBatch.Draw(pixel, new Rectangle(bar.X, bar.Y, (int)(200 * progress), 16), Color.DarkRed);
         }
     }
 }

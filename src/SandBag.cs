@@ -15,13 +15,6 @@ namespace AvatarOnslaught
         /// </summary>
         public const int MaxHealth = 5;
 
-        /// <summary>
-        /// Half the width (X) and half the depth (Z) of the wall, and its height.
-        /// </summary>
-        const float HalfWidth = 0.45f;
-        const float HalfDepth = 0.25f;
-        const float Height = 1.1f;
-
         public int Health = MaxHealth;
         public Vector3 Position;
         public BoundingBox boundingBox;
@@ -31,7 +24,7 @@ namespace AvatarOnslaught
         public SandBag(Vector3 position)
         {
             Position = position;
-            boundingBox = new BoundingBox(position + new Vector3(-HalfWidth, 0f, -HalfDepth), position + new Vector3(HalfWidth, Height, HalfDepth));
+            boundingBox = new BoundingBox(position + new Vector3(-0.45f, 0f, -0.25f), position + new Vector3(0.45f, 1.1f, 0.25f));
         }
 
         /// <summary>

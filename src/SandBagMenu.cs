@@ -12,12 +12,6 @@ namespace AvatarOnslaught
     /// </summary>
     class SandBagMenu
     {
-        const string Prompt = "Press X to rebuild the sandbag";
-        /// <summary>
-        /// Centre of the prompt on the 1280x720 layout.
-        /// </summary>
-        static readonly Vector2 PromptCentre = new Vector2(640, 500);
-
         public BoundingBox Hitbox;
 
         SpriteFont font;
@@ -52,10 +46,10 @@ namespace AvatarOnslaught
             if (!isShown)
                 return;
 
-            Vector2 position = PromptCentre - font.MeasureString(Prompt) / 2;
+            Vector2 position = new Vector2(640, 500) - font.MeasureString("Press X to rebuild the sandbag") / 2;
             // A black copy one pixel down and right is the drop shadow, as in the GUI.
-            spriteBatch.DrawString(font, Prompt, position + new Vector2(1, 1), Color.Black);
-            spriteBatch.DrawString(font, Prompt, position, Color.White);
+            spriteBatch.DrawString(font, "Press X to rebuild the sandbag", position + new Vector2(1, 1), Color.Black);
+            spriteBatch.DrawString(font, "Press X to rebuild the sandbag", position, Color.White);
         }
     }
 }

@@ -18,40 +18,10 @@ namespace AvatarOnslaught
     /// </summary>
     class WaveManager
     {
-        #region Numbers
         /// <summary>
         /// The Z of the line enemies must not cross. The player stands at Z 0 behind the sandbags.
         /// </summary>
         public const float LineZ = -3f;
-
-        /// <summary>
-        /// Enemies start at SpawnZ, each up to SpawnSpread further back, at an X within the field.
-        /// </summary>
-        const float SpawnZ = -30f;
-        const float SpawnSpread = 10f;
-        const float FieldLeft = -3.5f;
-        const float FieldRight = 5.2f;
-
-        /// <summary>
-        /// Wave n has SoldiersBase + n soldiers, plus one runner for every RunnerEvery waves after
-        /// the first, one grenader for every GrenaderEvery and one cannon for every CannonEvery.
-        /// For example wave 4: 8 soldiers, 3 runners, 1 grenader, 1 cannon.
-        /// </summary>
-        const int SoldiersBase = 4;
-        const int RunnerEvery = 1;
-        const int GrenaderEvery = 2;
-        const int CannonEvery = 3;
-
-        /// <summary>
-        /// The multiplier rises by one per knock-down up to this.
-        /// </summary>
-        const int MaxMultiplier = 10;
-
-        /// <summary>
-        /// Particles for one snowball splash.
-        /// </summary>
-        const int SplashParticles = 10;
-        #endregion
 
         public delegate void FiredEvent(object sender);
         public event FiredEvent ResetEvent;
@@ -122,10 +92,11 @@ namespace AvatarOnslaught
             }
             enemies.Clear();
 
-            AddEnemies(EnemyType.soldier, SoldiersBase + ActiveWave);
-            AddEnemies(EnemyType.runner, (ActiveWave - 1) / RunnerEvery);
-            AddEnemies(EnemyType.grenader, (ActiveWave - 1) / GrenaderEvery);
-            AddEnemies(EnemyType.cannon, (ActiveWave - 1) / CannonEvery);
+            // For example wave 4: 8 soldiers, 3 runners, 1 grenader, 1 cannon.
+            AddEnemies(EnemyType.soldier, 4 + ActiveWave);
+            AddEnemies(EnemyType.runner, ActiveWave - 1);
+            AddEnemies(EnemyType.grenader, (ActiveWave - 1) / 2);
+            AddEnemies(EnemyType.cannon, (ActiveWave - 1) / 3);
 
             Main.DisplayMessage.ShowMessage("Wave {0}", ActiveWave);
         }
@@ -134,7 +105,7 @@ namespace AvatarOnslaught
         {
             for (int i = 0; i < count; i++)
             {
-                Vector3 position = new Vector3(GameHelper.RandomNumberBetween(FieldLeft, FieldRight), 0f, SpawnZ - GameHelper.RandomNumberBetween(0f, SpawnSpread));
+                Vector3 position = new Vector3(GameHelper.RandomNumberBetween(-3.5f, 5.2f), 0f, -30f - GameHelper.RandomNumberBetween(0f, 10f));
 
                 // Throwers come down the lane of one of the sandbags, so their snowballs fly at
                 // it and at a player sheltering behind it.
@@ -210,7 +181,7 @@ namespace AvatarOnslaught
                         enemy.KnockDown();
                         player.Hits++;
                         player.Score += enemy.Points * player.Multiplier;
-                        if (player.Multiplier < MaxMultiplier)
+                        if (player.Multiplier < 10)
                             player.Multiplier++;
                         AddSplash(enemy.Position + new Vector3(0f, 1f, 0f));
                     }
@@ -266,7 +237,7 @@ namespace AvatarOnslaught
 
         void AddSplash(Vector3 position)
         {
-            for (int i = 0; i < SplashParticles; i++)
+            for (int i = 0; i < 10; i++)
             {
                 Main.Splash.AddParticle(position, Vector3.Zero);
             }

@@ -5,13 +5,12 @@ using AvatarOnslaught;
 namespace LGSE.Helpers
 {
     /// <summary>
-    /// A model placed in the world. Set Position, Rotation (degrees about each axis) and Scale,
-    /// call Update to rebuild World, then Draw with the view and projection of Main.Camera.
+    /// A model placed in the world. Set Position and Scale, call Update to rebuild World, then
+    /// Draw with the view and projection of Main.Camera.
     /// </summary>
     public class ModelEntity
     {
         public Vector3 Position;
-        public Vector3 Rotation;
         public float Scale = 1f;
         public Matrix World = Matrix.Identity;
         /// <summary>
@@ -35,14 +34,11 @@ namespace LGSE.Helpers
         }
 
         /// <summary>
-        /// World is scale, then rotation (yaw about Y, pitch about X, roll about Z), then
-        /// translation.
+        /// World is scale, then translation.
         /// </summary>
         public void Update(GameTime gameTime)
         {
-            World = Matrix.CreateScale(Scale)
-                * Matrix.CreateFromYawPitchRoll(MathHelper.ToRadians(Rotation.Y), MathHelper.ToRadians(Rotation.X), MathHelper.ToRadians(Rotation.Z))
-                * Matrix.CreateTranslation(Position);
+            World = Matrix.CreateScale(Scale) * Matrix.CreateTranslation(Position);
         }
 
         /// <summary>
