@@ -13,34 +13,19 @@ namespace AvatarOnslaught
     /// </summary>
     class Credits
     {
-        /// <summary>
-        /// One avatar per entry: where it stands and what it plays.
-        /// </summary>
-        static readonly Vector3[] AvatarPositions =
-        {
-            new Vector3(4, 0, -10),
-            new Vector3(8, 0, -10),
-            new Vector3(12, 0, -10),
-        };
-        static readonly AvatarAnimationPreset[] AvatarAnimations =
-        {
-            AvatarAnimationPreset.Wave,
-            AvatarAnimationPreset.Celebrate,
-            AvatarAnimationPreset.Clap,
-        };
-
         Texture2D picture;
-        MenuAvatar[] avatars = new MenuAvatar[AvatarPositions.Length];
+        MenuAvatar[] avatars = new MenuAvatar[3];
 
         public void LoadContent(Game game)
         {
             picture = game.Content.Load<Texture2D>("Menu/Credits");
+            AvatarAnimationPreset[] animations = { AvatarAnimationPreset.Wave, AvatarAnimationPreset.Celebrate, AvatarAnimationPreset.Clap };
 
             for (int i = 0; i < avatars.Length; i++)
             {
-                avatars[i] = new MenuAvatar(AvatarAnimations[i]);
+                avatars[i] = new MenuAvatar(animations[i]);
                 avatars[i].LoadContent(game);
-                avatars[i].Position = AvatarPositions[i];
+                avatars[i].Position = new Vector3(4 + 4 * i, 0, -10);
                 avatars[i].AvatarDescription = AvatarDescription.CreateRandom();
             }
         }

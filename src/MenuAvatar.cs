@@ -12,13 +12,6 @@ namespace AvatarOnslaught
     /// </summary>
     class MenuAvatar : AvatarBase
     {
-        /// <summary>
-        /// Where the menu avatar stands: right of the menu text, on the ground in front of the
-        /// menu camera, and large enough to read from that camera's distance.
-        /// </summary>
-        static readonly Vector3 MenuPosition = new Vector3(8, 0, -10);
-        const float MenuScale = 4.0f;
-
         AvatarAnimationPreset preset;
         AvatarAnimation animation;
 
@@ -30,8 +23,9 @@ namespace AvatarOnslaught
         public MenuAvatar(AvatarAnimationPreset preset)
         {
             this.preset = preset;
-            Position = MenuPosition;
-            Scale = MenuScale;
+            // Right of the menu text, in front of the menu camera, large enough to read from there.
+            Position = new Vector3(8, 0, -10);
+            Scale = 4.0f;
         }
 
         public override void LoadContent(Game game)

@@ -19,26 +19,6 @@ namespace AvatarOnslaught
 
         public event FiredEvent Click;
 
-        /// <summary>
-        /// At most this many rows of each list are shown.
-        /// </summary>
-        const int MaxRows = 10;
-
-        /// <summary>
-        /// Top-left of the world's best column and of the friends' column.
-        /// </summary>
-        static readonly Vector2 WorldsBestPosition = new Vector2(100, 100);
-        static readonly Vector2 FriendsBestPosition = new Vector2(700, 100);
-
-        /// <summary>
-        /// The gamertag starts this far right of the rank; points end this far right of the rank.
-        /// </summary>
-        const float GamerTagOffset = 60;
-        const float ColumnWidth = 480;
-
-        static readonly Color HeaderColour = Color.White;
-        static readonly Color RowColour = new Color(127, 0, 0);
-
         SpriteFont headerFont;
         SpriteFont rowFont;
 
@@ -63,18 +43,18 @@ namespace AvatarOnslaught
 
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
-            DrawList(spriteBatch, "World's Best", Main.Live.WorldsBest, WorldsBestPosition);
+            DrawList(spriteBatch, "World's Best", Main.Live.WorldsBest, new Vector2(100, 100));
 
-            float y = DrawList(spriteBatch, "Friends Best", Main.Live.FriendsBest, FriendsBestPosition);
+            float y = DrawList(spriteBatch, "Friends Best", Main.Live.FriendsBest, new Vector2(700, 100));
 
             // The personal best goes under the friends' rows, half a header line further down.
             if (Main.Live.PersonalBest != null)
             {
-                Vector2 position = new Vector2(FriendsBestPosition.X, y + headerFont.LineSpacing / 2);
+                Vector2 position = new Vector2(700, y + headerFont.LineSpacing / 2);
 
-                text.Length = 0;
+                text.Remove(0, text.Length);
                 text.Append("Personal Best");
-                DrawShadowed(spriteBatch, headerFont, position, HeaderColour);
+                DrawShadowed(spriteBatch, headerFont, position, Color.White);
 
                 position.Y += headerFont.LineSpacing;
                 DrawRow(spriteBatch, position, 0, Main.Live.PersonalBest);
@@ -82,19 +62,19 @@ namespace AvatarOnslaught
         }
 
         /// <summary>
-        /// Draws a header and up to MaxRows scores under it, in list order (the lists are kept
+        /// Draws a header and up to ten scores under it, in list order (the lists are kept
         /// highest first). Returns the y just below the last line drawn.
         /// </summary>
         private float DrawList(SpriteBatch spriteBatch, string header, List<Score> scores, Vector2 position)
         {
-            text.Length = 0;
+            text.Remove(0, text.Length);
             text.Append(header);
-            DrawShadowed(spriteBatch, headerFont, position, HeaderColour);
+            DrawShadowed(spriteBatch, headerFont, position, Color.White);
             position.Y += headerFont.LineSpacing;
 
             if (scores != null)
             {
-                for (int i = 0; i < scores.Count && i < MaxRows; i++)
+                for (int i = 0; i < scores.Count && i < 10; i++)
                 {
                     DrawRow(spriteBatch, position, i + 1, scores[i]);
                     position.Y += rowFont.LineSpacing;
@@ -111,18 +91,18 @@ namespace AvatarOnslaught
         {
             if (rank > 0)
             {
-                text.Length = 0;
+                text.Remove(0, text.Length);
                 text.AppendWithoutGarbage(rank).Append('.');
-                DrawShadowed(spriteBatch, rowFont, position, RowColour);
+                DrawShadowed(spriteBatch, rowFont, position, new Color(127, 0, 0));
             }
 
-            text.Length = 0;
+            text.Remove(0, text.Length);
             text.Append(score.GamerTag);
-            DrawShadowed(spriteBatch, rowFont, position + new Vector2(GamerTagOffset, 0), RowColour);
+            DrawShadowed(spriteBatch, rowFont, position + new Vector2(60, 0), new Color(127, 0, 0));
 
-            text.Length = 0;
+            text.Remove(0, text.Length);
             text.AppendWithoutGarbage(score.Points);
-            DrawShadowed(spriteBatch, rowFont, position + new Vector2(ColumnWidth - rowFont.MeasureString(text).X, 0), RowColour);
+            DrawShadowed(spriteBatch, rowFont, position + new Vector2(480 - rowFont.MeasureString(text).X, 0), new Color(127, 0, 0));
         }
 
         /// <summary>

@@ -14,25 +14,6 @@ namespace AvatarOnslaught
     /// </summary>
     class Start
     {
-        const string Prompt = "PRESS START";
-
-        /// <summary>
-        /// Centre of the prompt, under the logo where the loading text was.
-        /// </summary>
-        static readonly Vector2 PromptCentre = new Vector2(640, 540);
-
-        /// <summary>
-        /// The prompt swells and shrinks between these scales once a second.
-        /// </summary>
-        const float PulseSeconds = 1.0f;
-        const float MinScale = 0.9f;
-        const float MaxScale = 1.0f;
-
-        /// <summary>
-        /// The profile pane count passed to the Guide: one player signs in.
-        /// </summary>
-        const int SignInPanes = 1;
-
         SpriteFont font;
         float pulseTime;
 
@@ -68,7 +49,7 @@ namespace AvatarOnslaught
                     {
                         // No profile on this pad: the Guide asks for one, and the player presses
                         // again once signed in.
-                        Guide.ShowSignIn(SignInPanes, false);
+                        Guide.ShowSignIn(1, false);
                     }
                     return;
                 }
@@ -77,12 +58,13 @@ namespace AvatarOnslaught
 
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
-            // A sine wave from 0 to 1 over PulseSeconds picks the scale between min and max.
-            float wave = (float)(Math.Sin(pulseTime / PulseSeconds * 2.0 * Math.PI) + 1.0) / 2.0f;
-            float scale = MathHelper.Lerp(MinScale, MaxScale, wave);
+            // The prompt swells and shrinks between 0.9 and 1.0 scale once a second.
+            float wave = (float)(Math.Sin(pulseTime * 2.0 * Math.PI) + 1.0) / 2.0f;
+            float scale = MathHelper.Lerp(0.9f, 1.0f, wave);
 
-            Vector2 origin = font.MeasureString(Prompt) / 2;
-            spriteBatch.DrawString(font, Prompt, PromptCentre, Color.Black, 0.0f, origin, scale, SpriteEffects.None, 0.0f);
+            Vector2 origin = font.MeasureString("PRESS START") / 2;
+            // Centred under the logo where the loading text was.
+            spriteBatch.DrawString(font, "PRESS START", new Vector2(640, 540), Color.Black, 0.0f, origin, scale, SpriteEffects.None, 0.0f);
         }
     }
 }

@@ -5,8 +5,6 @@ namespace LGSE.Component
     /// </summary>
     public class BloomSettings
     {
-        public string Name;
-
         /// <summary>
         /// Brightness, 0 to 1, above which a pixel blooms.
         /// </summary>
@@ -32,7 +30,6 @@ namespace LGSE.Component
         public BloomSettings(string name, float bloomThreshold, float blurAmount, float bloomIntensity, float baseIntensity,
             float bloomSaturation, float baseSaturation)
         {
-            Name = name;
             BloomThreshold = bloomThreshold;
             BlurAmount = blurAmount;
             BloomIntensity = bloomIntensity;

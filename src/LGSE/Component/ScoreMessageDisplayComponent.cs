@@ -8,23 +8,11 @@ namespace LGSE.Component
 {
     /// <summary>
     /// Shows short messages, one line each, centred near the top of the screen, for
-    /// MessageShowTime each. It registers itself as a game service when made. Its Draw does
+    /// three seconds each. It registers itself as a game service when made. Its Draw does
     /// nothing: the owner calls CustomDraw where the messages belong.
     /// </summary>
     public class ScoreMessageDisplayComponent : DrawableGameComponent, IMessageDisplay
     {
-        /// <summary>
-        /// How long each message stays on screen.
-        /// </summary>
-        static readonly TimeSpan MessageShowTime = TimeSpan.FromSeconds(3);
-
-        /// <summary>
-        /// Height in the 1280x720 layout of the first message line.
-        /// </summary>
-        const float MessageTop = 160f;
-
-        const int LayoutWidth = 1280;
-
         /// <summary>
         /// One message on screen.
         /// </summary>
@@ -78,7 +66,7 @@ namespace LGSE.Component
             Message newMessage = new Message();
             newMessage.Text = string.Format(message, parameters);
             newMessage.Color = color;
-            newMessage.TimeLeft = MessageShowTime;
+            newMessage.TimeLeft = TimeSpan.FromSeconds(3);
 
             messages.Add(newMessage);
         }
@@ -115,7 +103,7 @@ namespace LGSE.Component
 
             for (int i = 0; i < messages.Count; i++)
             {
-                Vector2 position = new Vector2(LayoutWidth / 2 - font.MeasureString(messages[i].Text).X / 2, MessageTop + font.LineSpacing * i);
+                Vector2 position = new Vector2(640 - font.MeasureString(messages[i].Text).X / 2, 160 + font.LineSpacing * i);
 
                 spriteBatch.DrawString(font, messages[i].Text, position + new Vector2(2, 2), Color.Black);
                 spriteBatch.DrawString(font, messages[i].Text, position, messages[i].Color);

@@ -8,15 +8,10 @@ namespace LGSE.Helpers
 {
     /// <summary>
     /// An avatar in the world. Setting AvatarDescription makes a new renderer for it. Derived
-    /// classes animate it; this base draws it in its bind pose.
+    /// classes animate and draw it.
     /// </summary>
     public class AvatarBase
     {
-        /// <summary>
-        /// Ambient light of an avatar that does not set its own.
-        /// </summary>
-        const float DefaultAmbientColour = 0.5f;
-
         public Vector3 Position;
         /// <summary>
         /// Degrees about each axis: Y turns, X tips forward, Z rolls.
@@ -27,7 +22,7 @@ namespace LGSE.Helpers
         /// <summary>
         /// Grey level of the ambient light, 0 to 1.
         /// </summary>
-        public float AmbientColour = DefaultAmbientColour;
+        public float AmbientColour = 0.5f;
         public bool isVisible = true;
 
         protected AvatarRenderer avatarRenderer;
@@ -68,15 +63,8 @@ namespace LGSE.Helpers
                 * Matrix.CreateTranslation(Position);
         }
 
-        /// <summary>
-        /// Draws the avatar in its bind pose.
-        /// </summary>
         public virtual void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
-            if (avatarRenderer != null)
-            {
-                DrawPose(avatarRenderer.BindPose, new AvatarExpression());
-            }
         }
 
         /// <summary>

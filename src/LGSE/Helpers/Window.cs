@@ -15,28 +15,8 @@ namespace LGSE.Helpers
             blue
         }
 
-        /// <summary>
-        /// The layout every window is centred on, before Main.Scale is applied.
-        /// </summary>
-        const int LayoutWidth = 1280;
-        const int LayoutHeight = 720;
-
-        /// <summary>
-        /// Size of a window that does not set its own.
-        /// </summary>
-        const int DefaultWidth = 500;
-        const int DefaultHeight = 300;
-
-        /// <summary>
-        /// Distance of the header text below the top edge of the panel.
-        /// </summary>
-        const float HeaderTop = 20f;
-
-        static readonly Color BlackPanel = new Color(0, 0, 0, 189);
-        static readonly Color BluePanel = new Color(18, 90, 158, 189);
-
         public string Header = "";
-        public Size size = new Size(DefaultWidth, DefaultHeight);
+        public Size size = new Size(500, 300);
         /// <summary>
         /// Top-left corner of the panel, worked out from size in Update.
         /// </summary>
@@ -65,7 +45,7 @@ namespace LGSE.Helpers
         /// </summary>
         public virtual void Update(GameTime gameTime)
         {
-            pos = new Vector2(LayoutWidth / 2 - size.Width / 2, LayoutHeight / 2 - size.Height / 2);
+            pos = new Vector2(640 - size.Width / 2, 360 - size.Height / 2);
         }
 
         /// <summary>
@@ -74,15 +54,15 @@ namespace LGSE.Helpers
         /// </summary>
         public virtual void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
-            Color panel = BluePanel;
+            Color panel = new Color(18, 90, 158, 189);
             if (colour == backgroundColor.black)
             {
-                panel = BlackPanel;
+                panel = new Color(0, 0, 0, 189);
             }
 
             spriteBatch.Draw(white, new Rectangle((int)pos.X, (int)pos.Y, size.Width, size.Height), panel);
 
-            spriteBatch.DrawString(headerDesc, Header, pos + new Vector2(size.Width / 2 - headerDesc.MeasureString(Header).X / 2, HeaderTop), Color.White);
+            spriteBatch.DrawString(headerDesc, Header, pos + new Vector2(size.Width / 2 - headerDesc.MeasureString(Header).X / 2, 20f), Color.White);
         }
     }
 }

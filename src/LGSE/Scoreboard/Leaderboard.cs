@@ -12,9 +12,5 @@ namespace LGSE.Scoreboard
         public List<Score> TopFriends = new List<Score>();
         public Score PersonalBest;
         public Score FriendsBest;
-
-        public Leaderboard()
-        {
-        }
     }
 }

@@ -15,21 +15,6 @@ namespace LGSE.Scoreboard
     /// </summary>
     public class Live
     {
-        /// <summary>
-        /// Local profiles that join the session from this console.
-        /// </summary>
-        const int MaxLocalGamers = 1;
-
-        /// <summary>
-        /// Gamers a created session holds.
-        /// </summary>
-        const int MaxGamers = 8;
-
-        /// <summary>
-        /// Scores are sent again this often, and at once when the gamers in the session change.
-        /// </summary>
-        static readonly TimeSpan SendInterval = TimeSpan.FromSeconds(1);
-
         public Leaderboard Leaderboard = new Leaderboard();
         public List<Score> WorldsBest = new List<Score>();
         public List<Score> FriendsBest = new List<Score>();
@@ -71,7 +56,8 @@ namespace LGSE.Scoreboard
         {
             try
             {
-                AvailableNetworkSessionCollection sessions = NetworkSession.Find(sessionType, MaxLocalGamers, null);
+                // One local profile joins; a session made here holds 8 gamers.
+                AvailableNetworkSessionCollection sessions = NetworkSession.Find(sessionType, 1, null);
 
                 if (sessions.Count > 0)
                 {
@@ -79,11 +65,11 @@ namespace LGSE.Scoreboard
                 }
                 else
                 {
-                    NetworkSession = NetworkSession.Create(sessionType, MaxLocalGamers, MaxGamers);
+                    NetworkSession = NetworkSession.Create(sessionType, 1, 8);
                 }
 
                 // Scores go out on the first Update in the session.
-                sinceLastSend = SendInterval;
+                sinceLastSend = TimeSpan.FromSeconds(1);
                 lastGamerCount = 0;
             }
             catch (NetworkException ex)
@@ -109,8 +95,9 @@ namespace LGSE.Scoreboard
 
             NetworkSession.Update();
 
+            // Scores go out every second, and at once when the gamers in the session change.
             sinceLastSend += gameTime.ElapsedGameTime;
-            if (sinceLastSend >= SendInterval || NetworkSession.AllGamers.Count != lastGamerCount)
+            if (sinceLastSend >= TimeSpan.FromSeconds(1) || NetworkSession.AllGamers.Count != lastGamerCount)
             {
                 sinceLastSend = TimeSpan.Zero;
                 lastGamerCount = NetworkSession.AllGamers.Count;

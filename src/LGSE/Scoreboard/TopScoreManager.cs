@@ -17,20 +17,9 @@ namespace LGSE.Scoreboard
     public class TopScoreManager
     {
         /// <summary>
-        /// Rows the world table keeps.
-        /// </summary>
-        const int MaxWorldsBest = 100;
-
-        /// <summary>
-        /// Container and file Main loads the tables from when a device is selected.
-        /// </summary>
-        const string ContainerName = "AvatarOnslaught";
-        const string FileName = "Top100.xml";
-
-        /// <summary>
         /// Makes Main.Live.WorldsBest hold one row per gamertag from itself and
         /// WorldsBestNetworkList, with the higher points where both have one, highest first,
-        /// at most MaxWorldsBest rows.
+        /// at most 100 rows.
         /// </summary>
         public void AddNetworkScores()
         {
@@ -50,7 +39,7 @@ namespace LGSE.Scoreboard
                 }
             }
 
-            Main.Live.WorldsBest = merged.OrderByDescending(x => x.Points).Take(MaxWorldsBest).ToList();
+            Main.Live.WorldsBest = merged.OrderByDescending(x => x.Points).Take(100).ToList();
         }
 
         /// <summary>
@@ -70,8 +59,8 @@ namespace LGSE.Scoreboard
 
             try
             {
-                container = GameHelper.StorageDeviceManager.Device.OpenContainer(ContainerName);
-                string filename = Path.Combine(container.Path, FileName);
+                container = GameHelper.StorageDeviceManager.Device.OpenContainer("AvatarOnslaught");
+                string filename = Path.Combine(container.Path, "Top100.xml");
 
                 Trace.WriteLine("Saving: " + filename);
 
