@@ -98,7 +98,7 @@ namespace Tests
         /// </summary>
         public void Press(Buttons button, PlayerIndex player = PlayerIndex.One)
         {
-            Hold(new GamePadState(Vector2.Zero, Vector2.Zero, 0f, 0f, button), 1, player);
+            Hold(new GamePadState(Vector2.Zero, Vector2.Zero, 0f, button), 1, player);
             Step();
         }
 

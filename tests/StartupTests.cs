@@ -33,7 +33,7 @@ namespace Tests
             for (int frame = 0; frame < 40; frame++)
             {
                 total += step;
-                fade.Update(new GameTime(total, step, total, step));
+                fade.Update(new GameTime(total, step));
                 if (frame < 29)
                 {
                     Assert.Equal(GameState.Start, Main.GameState);
@@ -48,7 +48,7 @@ namespace Tests
         {
             FadeTimer timer = new FadeTimer();
             TimeSpan step = TimeSpan.FromSeconds(0.7);
-            GameTime gameTime = new GameTime(step, step, step, step);
+            GameTime gameTime = new GameTime(step, step);
 
             timer.TransitionPosition = 0.5f;
             timer.UpdateTransition(gameTime, TimeSpan.FromSeconds(1), 1);

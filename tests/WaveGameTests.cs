@@ -14,7 +14,7 @@ namespace Tests
     {
         const int FramesPerSecond = 60;
 
-        static readonly GamePadState Throw = new GamePadState(Vector2.Zero, Vector2.Zero, 0f, 1f);
+        static readonly GamePadState Throw = new GamePadState(Vector2.Zero, Vector2.Zero, 1f);
 
         /// <summary>
         /// The game's own objects behind Main: the play screen, its player and its waves.
@@ -69,9 +69,9 @@ namespace Tests
                 session.ToGameplay();
                 Play play = new Play(session);
 
-                session.Hold(new GamePadState(new Vector2(1f, 0f), Vector2.Zero, 0f, 0f), 5 * FramesPerSecond);
+                session.Hold(new GamePadState(new Vector2(1f, 0f), Vector2.Zero, 0f), 5 * FramesPerSecond);
                 Assert.InRange(play.Player.Position.X, 5.0f, 5.3f);
-                session.Hold(new GamePadState(new Vector2(-1f, 0f), Vector2.Zero, 0f, 0f), 5 * FramesPerSecond);
+                session.Hold(new GamePadState(new Vector2(-1f, 0f), Vector2.Zero, 0f), 5 * FramesPerSecond);
                 Assert.InRange(play.Player.Position.X, -3.6f, -3.3f);
 
                 session.Hold(Throw, 1);

@@ -3,7 +3,7 @@
 namespace Microsoft.Xna.Framework.Audio
 {
     /// <summary>
-    /// How a cue or category stops. Both stop at once here, since nothing is heard.
+    /// How a cue or category stops: at once, the one way the game asks for.
     /// </summary>
     public enum AudioStopOptions
     {

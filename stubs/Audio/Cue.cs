@@ -1,14 +1,12 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Audio.Cue.
 
-using System;
-
 namespace Microsoft.Xna.Framework.Audio
 {
     /// <summary>
     /// One cue of a sound bank. It is prepared when made, plays silently from Play until it is
     /// stopped, and prints a line when it starts and when it stops.
     /// </summary>
-    public class Cue : IDisposable
+    public class Cue
     {
         enum CueState { Prepared, Playing, Stopped }
 

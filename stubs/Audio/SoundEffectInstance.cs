@@ -3,13 +3,10 @@
 namespace Microsoft.Xna.Framework.Audio
 {
     /// <summary>
-    /// One playable copy of a sound. It keeps its settings and state and makes no sound; a
-    /// played instance stays Playing.
+    /// One playable copy of a sound. It keeps its settings and makes no sound.
     /// </summary>
     public class SoundEffectInstance
     {
-        SoundState state = SoundState.Stopped;
-
         internal SoundEffectInstance()
         {
             Volume = 1.0f;
@@ -19,14 +16,8 @@ namespace Microsoft.Xna.Framework.Audio
 
         public bool IsLooped { get; set; }
 
-        public SoundState State
-        {
-            get { return state; }
-        }
-
         public void Play()
         {
-            state = SoundState.Playing;
         }
     }
 }

@@ -11,39 +11,19 @@ namespace CustomAvatarAnimation
     /// </summary>
     public class Keyframe
     {
-        int bone;
-        TimeSpan time;
-        Matrix transform;
-
-        public Keyframe(int bone, TimeSpan time, Matrix transform)
-        {
-            this.bone = bone;
-            this.time = time;
-            this.transform = transform;
-        }
-
         /// <summary>
         /// The index of the bone the keyframe moves.
         /// </summary>
-        public int Bone
-        {
-            get { return bone; }
-        }
+        public int Bone { get; }
 
         /// <summary>
         /// The time from the start of the clip.
         /// </summary>
-        public TimeSpan Time
-        {
-            get { return time; }
-        }
+        public TimeSpan Time { get; }
 
         /// <summary>
         /// The bone's transform from that time on, until its next keyframe.
         /// </summary>
-        public Matrix Transform
-        {
-            get { return transform; }
-        }
+        public Matrix Transform { get; }
     }
 }

@@ -1,12 +1,10 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.BoundingBox: an axis-aligned box.
-using System;
 
 namespace Microsoft.Xna.Framework
 {
     /// <summary>
     /// An axis-aligned box from its smallest corner Min to its largest corner Max.
     /// </summary>
-    [Serializable]
     public struct BoundingBox
     {
         public Vector3 Min;

@@ -33,10 +33,6 @@ namespace Microsoft.Xna.Framework
         {
         }
 
-        protected virtual void UnloadContent()
-        {
-        }
-
         public virtual void Draw(GameTime gameTime)
         {
         }

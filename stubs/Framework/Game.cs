@@ -77,7 +77,7 @@ namespace Microsoft.Xna.Framework
         /// <summary>
         /// Stand-in only: true once Exit was called.
         /// </summary>
-        public bool ExitRequested
+        internal bool ExitRequested
         {
             get { return exitRequested; }
         }
@@ -114,7 +114,7 @@ namespace Microsoft.Xna.Framework
         /// Stand-in only (XNA 4.0's name): the first call starts the game as Run does; every call
         /// then runs one Update and one Draw with 1/60 s of game time, without waiting.
         /// </summary>
-        public void RunOneFrame()
+        internal void RunOneFrame()
         {
             Start();
             Tick();
@@ -233,7 +233,7 @@ namespace Microsoft.Xna.Framework
         void Tick()
         {
             totalGameTime += Step;
-            GameTime gameTime = new GameTime(realClock.Elapsed, Step, totalGameTime, Step);
+            GameTime gameTime = new GameTime(totalGameTime, Step);
 
             Update(gameTime);
 

@@ -4,38 +4,28 @@ using System;
 namespace Microsoft.Xna.Framework
 {
     /// <summary>
-    /// Game time of the current frame, advanced by the fixed step. The real times the
-    /// constructor takes are not kept: nothing reads them.
+    /// Game time of the current frame, advanced by the fixed step.
     /// </summary>
     public class GameTime
     {
-        TimeSpan totalGameTime;
-        TimeSpan elapsedGameTime;
-
-        public GameTime()
+        internal GameTime()
         {
         }
 
-        public GameTime(TimeSpan totalRealTime, TimeSpan elapsedRealTime, TimeSpan totalGameTime, TimeSpan elapsedGameTime)
+        internal GameTime(TimeSpan totalGameTime, TimeSpan elapsedGameTime)
         {
-            this.totalGameTime = totalGameTime;
-            this.elapsedGameTime = elapsedGameTime;
+            TotalGameTime = totalGameTime;
+            ElapsedGameTime = elapsedGameTime;
         }
 
         /// <summary>
         /// Game time since the last Update: the fixed step.
         /// </summary>
-        public TimeSpan ElapsedGameTime
-        {
-            get { return elapsedGameTime; }
-        }
+        public TimeSpan ElapsedGameTime { get; }
 
         /// <summary>
         /// Game time since the game started.
         /// </summary>
-        public TimeSpan TotalGameTime
-        {
-            get { return totalGameTime; }
-        }
+        public TimeSpan TotalGameTime { get; }
     }
 }

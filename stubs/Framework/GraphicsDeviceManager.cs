@@ -9,15 +9,7 @@ namespace Microsoft.Xna.Framework
     /// </summary>
     public class GraphicsDeviceManager
     {
-        /// <summary>
-        /// The back-buffer size when the game asks for none.
-        /// </summary>
-        const int DefaultBackBufferWidth = 800;
-        const int DefaultBackBufferHeight = 600;
-
         GraphicsDevice graphicsDevice;
-        int preferredBackBufferWidth = DefaultBackBufferWidth;
-        int preferredBackBufferHeight = DefaultBackBufferHeight;
 
         public GraphicsDeviceManager(Game game)
         {
@@ -32,17 +24,10 @@ namespace Microsoft.Xna.Framework
             get { return graphicsDevice; }
         }
 
-        public int PreferredBackBufferWidth
-        {
-            get { return preferredBackBufferWidth; }
-            set { preferredBackBufferWidth = value; }
-        }
+        // 800 x 600 when the game asks for no size.
+        public int PreferredBackBufferWidth { get; set; } = 800;
 
-        public int PreferredBackBufferHeight
-        {
-            get { return preferredBackBufferHeight; }
-            set { preferredBackBufferHeight = value; }
-        }
+        public int PreferredBackBufferHeight { get; set; } = 600;
 
         public bool PreferMultiSampling { get; set; }
 
@@ -53,7 +38,7 @@ namespace Microsoft.Xna.Framework
         {
             if (graphicsDevice == null)
             {
-                graphicsDevice = new GraphicsDevice(preferredBackBufferWidth, preferredBackBufferHeight);
+                graphicsDevice = new GraphicsDevice(PreferredBackBufferWidth, PreferredBackBufferHeight);
             }
         }
     }

@@ -1,7 +1,6 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Matrix: a 4x4 float matrix in XNA's
 // conventions (row vectors, right-handed). The work is handed to System.Numerics.Matrix4x4,
 // which shares those conventions and the M11..M44 layout.
-using System;
 using System.Numerics;
 
 namespace Microsoft.Xna.Framework
@@ -9,7 +8,6 @@ namespace Microsoft.Xna.Framework
     /// <summary>
     /// A 4x4 transform; a vector is a row multiplied on the left, so A * B applies A first.
     /// </summary>
-    [Serializable]
     public struct Matrix
     {
         public float M11;

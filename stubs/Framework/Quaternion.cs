@@ -1,13 +1,11 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Quaternion: a rotation as four floats.
 // The work is handed to System.Numerics.Quaternion, which shares XNA's conventions.
-using System;
 
 namespace Microsoft.Xna.Framework
 {
     /// <summary>
     /// A rotation (X, Y, Z vector part, W scalar part).
     /// </summary>
-    [Serializable]
     public struct Quaternion
     {
         public float X;

@@ -1,12 +1,10 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Rectangle: an integer rectangle.
-using System;
 
 namespace Microsoft.Xna.Framework
 {
     /// <summary>
     /// A rectangle in whole pixels: top-left corner (X, Y), Width and Height.
     /// </summary>
-    [Serializable]
     public struct Rectangle
     {
         public int X;

@@ -8,7 +8,7 @@ namespace Microsoft.Xna.Framework
     /// <summary>
     /// Prints the stand-in's lines to standard output and keeps them.
     /// </summary>
-    public static class StandInLog
+    internal static class StandInLog
     {
         const string ScreenPrefix = "screen: ";
 

@@ -1,12 +1,10 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Vector2: a 2D vector of floats.
-using System;
 
 namespace Microsoft.Xna.Framework
 {
     /// <summary>
     /// Two floats, used for screen positions, sizes and thumbsticks.
     /// </summary>
-    [Serializable]
     public struct Vector2
     {
         public float X;

@@ -1,13 +1,11 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Vector3: a 3D vector of floats
 // (right-handed: Up is +Y, Forward is -Z). The work is handed to System.Numerics.Vector3.
-using System;
 
 namespace Microsoft.Xna.Framework
 {
     /// <summary>
     /// Three floats, used for positions, directions, rotations in degrees and colours.
     /// </summary>
-    [Serializable]
     public struct Vector3
     {
         public float X;

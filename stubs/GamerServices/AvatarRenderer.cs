@@ -1,6 +1,5 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.GamerServices.AvatarRenderer.
 
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
@@ -11,7 +10,7 @@ namespace Microsoft.Xna.Framework.GamerServices
     /// each parent's index lower than its child's, and a bind pose of plain offsets from the
     /// parent (in metres, the avatar about 1.2 tall, facing +Z).
     /// </summary>
-    public class AvatarRenderer : IDisposable
+    public class AvatarRenderer
     {
         public const int BoneCount = 71;
 

@@ -33,7 +33,7 @@ namespace Microsoft.Xna.Framework.GamerServices
         /// <summary>
         /// Stand-in only: the one way to change the licence.
         /// </summary>
-        public static void SetTrialModeForTest(bool isTrial)
+        internal static void SetTrialModeForTest(bool isTrial)
         {
             isTrialMode = isTrial;
         }

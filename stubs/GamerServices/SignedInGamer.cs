@@ -33,7 +33,7 @@ namespace Microsoft.Xna.Framework.GamerServices
         /// Stand-in only: signs out the profile on that controller, as pulling it out of the
         /// console's profile list would.
         /// </summary>
-        public static void SignOutForTest(PlayerIndex index)
+        internal static void SignOutForTest(PlayerIndex index)
         {
             SignedInGamers.SignOut(index);
         }
@@ -41,7 +41,7 @@ namespace Microsoft.Xna.Framework.GamerServices
         /// <summary>
         /// Stand-in only: back to one fresh profile on controller One and nobody on the others.
         /// </summary>
-        public static void ResetForTest()
+        internal static void ResetForTest()
         {
             SignedInGamers.Reset();
         }

@@ -1,6 +1,5 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Net.NetworkSession.
 
-using System;
 using System.Collections.Generic;
 using Microsoft.Xna.Framework.GamerServices;
 
@@ -13,10 +12,10 @@ namespace Microsoft.Xna.Framework.Net
     /// Each view's AllGamers holds its own local gamers and a NetworkGamer for each local gamer
     /// of the other views; packets go straight into the receivers' queues.
     /// </summary>
-    public class NetworkSession : IDisposable
+    public class NetworkSession
     {
         /// <summary>
-        /// The sessions created in this process and not yet disposed.
+        /// The sessions created in this process.
         /// </summary>
         static List<NetworkSession> createdSessions = new List<NetworkSession>();
 
@@ -65,7 +64,7 @@ namespace Microsoft.Xna.Framework.Net
         }
 
         /// <summary>
-        /// Makes a new session with this view as its host; Find returns it until it is disposed.
+        /// Makes a new session with this view as its host, which Find then returns.
         /// </summary>
         public static NetworkSession Create(NetworkSessionType sessionType, int maxLocalGamers, int maxGamers)
         {
@@ -75,7 +74,7 @@ namespace Microsoft.Xna.Framework.Net
         }
 
         /// <summary>
-        /// The sessions of that type created in this process and not disposed.
+        /// The sessions of that type created in this process.
         /// </summary>
         public static AvailableNetworkSessionCollection Find(NetworkSessionType sessionType, int maxLocalGamers, NetworkSessionProperties searchProperties)
         {
@@ -102,7 +101,7 @@ namespace Microsoft.Xna.Framework.Net
         /// <summary>
         /// Stand-in only: forgets every session made so far, so Find returns none.
         /// </summary>
-        public static void ResetForTest()
+        internal static void ResetForTest()
         {
             createdSessions.Clear();
         }
@@ -122,19 +121,6 @@ namespace Microsoft.Xna.Framework.Net
         /// </summary>
         public void Update()
         {
-        }
-
-        /// <summary>
-        /// This view's gamers leave the other views; a created session can no longer be found.
-        /// </summary>
-        public void Dispose()
-        {
-            views.Remove(this);
-            for (int i = 0; i < views.Count; i++)
-            {
-                views[i].allGamers.RemoveAll(gamer => localGamers.Contains(gamer.Original));
-            }
-            createdSessions.Remove(this);
         }
 
         /// <summary>

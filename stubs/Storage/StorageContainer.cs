@@ -1,13 +1,11 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Storage.StorageContainer.
 
-using System;
-
 namespace Microsoft.Xna.Framework.Storage
 {
     /// <summary>
     /// A title's folder on the storage device. The game reads and writes files under Path.
     /// </summary>
-    public class StorageContainer : IDisposable
+    public class StorageContainer
     {
         string path;
 

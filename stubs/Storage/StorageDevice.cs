@@ -20,7 +20,7 @@ namespace Microsoft.Xna.Framework.Storage
         /// Stand-in only: when set, the device's folder is this one instead (tests point it at
         /// a folder of their own).
         /// </summary>
-        public static string RootForTest;
+        internal static string RootForTest;
 
         internal StorageDevice()
         {

@@ -25,17 +25,12 @@ namespace Microsoft.Xna.Framework.Content
 
         readonly object sync = new object();
         readonly Dictionary<string, object> loadedAssets = new Dictionary<string, object>();
-        string rootDirectory = string.Empty;
 
         public ContentManager(IServiceProvider serviceProvider)
         {
         }
 
-        public string RootDirectory
-        {
-            get { return rootDirectory; }
-            set { rootDirectory = value; }
-        }
+        public string RootDirectory { get; set; } = string.Empty;
 
         /// <summary>
         /// The asset of that name, read on the first call. A missing file throws
@@ -60,7 +55,7 @@ namespace Microsoft.Xna.Framework.Content
         object ReadAsset(string assetName, Type type)
         {
             string extension = ExtensionFor(assetName, type);
-            string root = rootDirectory;
+            string root = RootDirectory;
             if (!Path.IsPathRooted(root))
             {
                 root = Path.Combine(AppContext.BaseDirectory, root);

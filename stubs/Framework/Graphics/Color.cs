@@ -1,13 +1,11 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Graphics.Color: red, green, blue and alpha
 // as bytes, and the named colours the game uses.
-using System;
 
 namespace Microsoft.Xna.Framework.Graphics
 {
     /// <summary>
     /// A colour of four bytes (0..255 each).
     /// </summary>
-    [Serializable]
     public struct Color
     {
         byte r;

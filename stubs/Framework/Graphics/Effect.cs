@@ -1,5 +1,5 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Graphics.Effect: a shader loaded from an
-// empty placeholder. Parameters keep the values set; Begin and End draw nothing.
+// empty placeholder. Parameters keep no values; Begin and End draw nothing.
 namespace Microsoft.Xna.Framework.Graphics
 {
     /// <summary>

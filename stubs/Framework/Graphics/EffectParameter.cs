@@ -1,5 +1,5 @@
-// Stands in for XNA 3.1's Microsoft.Xna.Framework.Graphics.EffectParameter: one shader input,
-// keeping the last value set.
+// Stands in for XNA 3.1's Microsoft.Xna.Framework.Graphics.EffectParameter: one shader input;
+// nothing is drawn, so a value set is not kept.
 namespace Microsoft.Xna.Framework.Graphics
 {
     /// <summary>
@@ -11,14 +11,8 @@ namespace Microsoft.Xna.Framework.Graphics
         {
         }
 
-        /// <summary>
-        /// The last value set.
-        /// </summary>
-        internal object Value { get; private set; }
-
         public void SetValue(float value)
         {
-            Value = value;
         }
     }
 }

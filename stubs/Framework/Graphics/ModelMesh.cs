@@ -1,7 +1,5 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Graphics.ModelMesh: a mesh of a model and its
 // effects; Draw draws nothing.
-using System.Collections.Generic;
-
 namespace Microsoft.Xna.Framework.Graphics
 {
     /// <summary>
@@ -9,24 +7,9 @@ namespace Microsoft.Xna.Framework.Graphics
     /// </summary>
     public sealed class ModelMesh
     {
-        readonly ModelBone parentBone;
-        readonly ModelEffectCollection effects;
+        public ModelBone ParentBone { get; }
 
-        internal ModelMesh(ModelBone parentBone, IList<Effect> effects)
-        {
-            this.parentBone = parentBone;
-            this.effects = new ModelEffectCollection(effects);
-        }
-
-        public ModelBone ParentBone
-        {
-            get { return parentBone; }
-        }
-
-        public ModelEffectCollection Effects
-        {
-            get { return effects; }
-        }
+        public ModelEffectCollection Effects { get; }
 
         public void Draw()
         {

@@ -11,8 +11,6 @@ namespace Microsoft.Xna.Framework.Input
     {
         DPadUp = 1,
         DPadDown = 2,
-        DPadLeft = 4,
-        DPadRight = 8,
         Start = 16,
         Back = 32,
         A = 4096,

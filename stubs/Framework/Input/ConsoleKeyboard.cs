@@ -99,7 +99,7 @@ namespace Microsoft.Xna.Framework.Input
                         break;
                 }
             }
-            return new GamePadState(leftThumbStick, Vector2.Zero, 0f, rightTrigger, buttons.ToArray());
+            return new GamePadState(leftThumbStick, Vector2.Zero, rightTrigger, buttons.ToArray());
         }
 
         static void ReadKeys()

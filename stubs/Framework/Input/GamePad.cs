@@ -45,7 +45,7 @@ namespace Microsoft.Xna.Framework.Input
         /// Stand-in only: from now on the controller reads this state (for player One, instead of
         /// the keyboard).
         /// </summary>
-        public static void SetState(PlayerIndex playerIndex, GamePadState state)
+        internal static void SetState(PlayerIndex playerIndex, GamePadState state)
         {
             lock (sync)
             {

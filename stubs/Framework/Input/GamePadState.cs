@@ -1,9 +1,9 @@
 // Stands in for XNA 3.1's Microsoft.Xna.Framework.Input.GamePadState: a snapshot of one pad.
-// It also has XNA 4.0's convenience constructor, for the stand-in's keyboard and for tests.
+// It also has a constructor for the stand-in's keyboard and for tests.
 namespace Microsoft.Xna.Framework.Input
 {
     /// <summary>
-    /// Sticks, triggers, buttons and DPad of a controller at one moment. The default value is a
+    /// Sticks, triggers and buttons of a controller at one moment. The default value is a
     /// disconnected pad with nothing pressed.
     /// </summary>
     public struct GamePadState
@@ -13,37 +13,13 @@ namespace Microsoft.Xna.Framework.Input
         GamePadTriggers triggers;
         bool isConnected;
 
-        public GamePadState(GamePadThumbSticks thumbSticks, GamePadTriggers triggers, GamePadButtons buttons, GamePadDPad dPad)
-        {
-            this.thumbSticks = thumbSticks;
-            this.triggers = triggers;
-            this.buttons = buttons.Pressed;
-            if (dPad.Up == ButtonState.Pressed)
-            {
-                this.buttons |= Input.Buttons.DPadUp;
-            }
-            if (dPad.Down == ButtonState.Pressed)
-            {
-                this.buttons |= Input.Buttons.DPadDown;
-            }
-            if (dPad.Left == ButtonState.Pressed)
-            {
-                this.buttons |= Input.Buttons.DPadLeft;
-            }
-            if (dPad.Right == ButtonState.Pressed)
-            {
-                this.buttons |= Input.Buttons.DPadRight;
-            }
-            isConnected = true;
-        }
-
         /// <summary>
-        /// A connected pad with these sticks and triggers and these buttons held.
+        /// A connected pad with these sticks, this right trigger and these buttons held.
         /// </summary>
-        public GamePadState(Vector2 leftThumbStick, Vector2 rightThumbStick, float leftTrigger, float rightTrigger, params Buttons[] buttons)
+        internal GamePadState(Vector2 leftThumbStick, Vector2 rightThumbStick, float rightTrigger, params Buttons[] buttons)
         {
             thumbSticks = new GamePadThumbSticks(leftThumbStick, rightThumbStick);
-            triggers = new GamePadTriggers(leftTrigger, rightTrigger);
+            triggers = new GamePadTriggers(rightTrigger);
             this.buttons = 0;
             foreach (Buttons button in buttons)
             {
@@ -62,20 +38,6 @@ namespace Microsoft.Xna.Framework.Input
             get { return triggers; }
         }
 
-        public GamePadButtons Buttons
-        {
-            get { return new GamePadButtons(buttons); }
-        }
-
-        public GamePadDPad DPad
-        {
-            get
-            {
-                return new GamePadDPad(StateOf(Input.Buttons.DPadUp), StateOf(Input.Buttons.DPadDown),
-                                       StateOf(Input.Buttons.DPadLeft), StateOf(Input.Buttons.DPadRight));
-            }
-        }
-
         public bool IsConnected
         {
             get { return isConnected; }
@@ -87,11 +49,6 @@ namespace Microsoft.Xna.Framework.Input
         public bool IsButtonDown(Buttons button)
         {
             return (buttons & button) == button;
-        }
-
-        ButtonState StateOf(Buttons button)
-        {
-            return IsButtonDown(button) ? ButtonState.Pressed : ButtonState.Released;
         }
     }
 }
