@@ -25,7 +25,7 @@ namespace Tests
                     Assert.True(Main.Live.WorldsBest[i - 1].Points >= Main.Live.WorldsBest[i].Points);
                 }
                 Assert.Equal(Environment.UserName, Main.Live.PersonalBest.GamerTag);
-                Assert.True(session.Printed("audio: play Menu"));
+                Assert.True(session.Printed("guide: storage device"));
                 Assert.Contains("\"Play\"#FFFFFF", session.Screen);
             }
         }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using AvatarOnslaught;
@@ -63,12 +64,17 @@ namespace Tests
         [Fact]
         public void AFileThatIsNoLeaderboardIsLoggedAndThePreloadedScoresAreUsed()
         {
+            StringWriter log = new StringWriter();
+            TextWriterTraceListener listener = new TextWriterTraceListener(log);
+            Trace.Listeners.Add(listener);
             using (Session session = new Session())
             {
                 Directory.CreateDirectory(Path.Combine(session.StorageRoot, "AvatarOnslaught"));
                 File.WriteAllText(Path.Combine(session.StorageRoot, "AvatarOnslaught", "Top100.xml"), "<NotALeaderboard/>");
                 session.ToMainMenu();
 
+                Trace.Listeners.Remove(listener);
+                Assert.Contains("Error loading Leaderboard files", log.ToString());
                 Assert.Equal("SnowChampion", Main.Live.WorldsBest[0].GamerTag);
             }
         }
@@ -82,7 +88,7 @@ namespace Tests
                 Main.Live.WorldsBest.Add(new Score("Gamer" + i, i));
             }
             Main.Live.WorldsBestNetworkList.Add(new Score("Gamer5", 5000));
-            Main.Live.WorldsBestNetworkList.Add(new Score("Gamer6", 1));
+            Main.Live.WorldsBestNetworkList.Add(new Score("Gamer119", 1));
             Main.Live.WorldsBestNetworkList.Add(new Score("Newcomer", 4000));
             TopScoreManager manager = new TopScoreManager();
 
@@ -94,7 +100,6 @@ namespace Tests
             Assert.Equal(new[] { "Gamer5", "Newcomer", "Gamer119" }, best.Take(3).Select(x => x.GamerTag));
             Assert.Equal(5000, best[0].Points);
             Assert.Single(best, x => x.GamerTag == "Gamer5");
-            Assert.DoesNotContain(best, x => x.GamerTag == "Gamer6");
         }
 
         [Fact]

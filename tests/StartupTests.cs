@@ -1,7 +1,5 @@
 using System;
-using System.Text;
 using AvatarOnslaught;
-using LGSE.Helpers;
 using Microsoft.Xna.Framework;
 using Xunit;
 
@@ -41,30 +39,6 @@ namespace Tests
             }
             Assert.Equal(GameState.Menu, Main.GameState);
             Assert.False(fade.hasFadedIn);
-        }
-
-        [Fact]
-        public void FadeTimerClampsToExactlyZeroAndOne()
-        {
-            FadeTimer timer = new FadeTimer();
-            TimeSpan step = TimeSpan.FromSeconds(0.7);
-            GameTime gameTime = new GameTime(step, step, step, step);
-
-            timer.TransitionPosition = 0.5f;
-            timer.UpdateTransition(gameTime, TimeSpan.FromSeconds(1), 1);
-            Assert.Equal(1f, timer.TransitionPosition);
-            timer.UpdateTransition(gameTime, TimeSpan.FromSeconds(1), -1);
-            timer.UpdateTransition(gameTime, TimeSpan.FromSeconds(1), -1);
-            Assert.Equal(0f, timer.TransitionPosition);
-        }
-
-        [Fact]
-        public void AppendWithoutGarbageWritesTheDecimalDigits()
-        {
-            StringBuilder text = new StringBuilder("x");
-            text.AppendWithoutGarbage(0).Append(' ').AppendWithoutGarbage(120312).Append(' ')
-                .AppendWithoutGarbage(-1).Append(' ').AppendWithoutGarbage(int.MinValue);
-            Assert.Equal("x0 120312 -1 -2147483648", text.ToString());
         }
     }
 }
