@@ -94,6 +94,7 @@ namespace AvatarOnslaught
                 return;
 
             model.Position = position;
+            model.Color = Color;
             model.Update(gameTime);
             model.Draw(gameTime, spriteBatch);
         }

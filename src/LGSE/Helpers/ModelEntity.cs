@@ -17,6 +17,10 @@ namespace LGSE.Helpers
         /// Opacity of the meshes, 0 to 1.
         /// </summary>
         public float Alpha = 1f;
+        /// <summary>
+        /// Tint of the meshes; null keeps the model's own colours.
+        /// </summary>
+        public Color? Color;
 
         string asset;
         Model model;
@@ -58,6 +62,8 @@ namespace LGSE.Helpers
                     effect.View = Main.Camera.ViewMatrix;
                     effect.Projection = Main.Camera.ProjectionMatrix;
                     effect.Alpha = Alpha;
+                    if (Color != null)
+                        effect.DiffuseColor = Color.Value.ToVector3();
                 }
 
                 mesh.Draw();
