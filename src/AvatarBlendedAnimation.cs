@@ -93,8 +93,8 @@ namespace AvatarOnslaught
 
         /// <summary>
         /// The angles are in degrees, clamped to a head range: yaw ±68, pitch -38..40, roll ±25.
-        /// Bone 19 is overwritten, so this must run after Update or the next Update will replace
-        /// it.
+        /// Bone 19's rotation is overwritten and its translation kept, so this must run after
+        /// Update or the next Update will replace it.
         /// </summary>
         public void UpdateHead(Vector3 pos)
         {
@@ -107,7 +107,7 @@ namespace AvatarOnslaught
                          MathHelper.ToRadians(pos.Y),
                          MathHelper.ToRadians(pos.Z));
 
-            avatarBones[19] = rot;
+            avatarBones[19] = rot * Matrix.CreateTranslation(avatarBones[19].Translation);
         }
         
         public void Update(TimeSpan elapsedAnimationTime)
@@ -278,6 +278,10 @@ namespace AvatarOnslaught
                             currentAnimationEx = null;
                             break;
                     }
+                    // A target of another kind replaced during the blend is dropped too.
+                    targetAnimation = null;
+                    targetAnimationEx = null;
+                    targetCustomAnimation = null;
                     lerpAmount = 1;
                 }
                 for (int index = 0; index < avatarBones.Length; index++)

@@ -41,9 +41,9 @@ namespace AvatarOnslaught
             Vector3 transformedReference = Vector3.Transform(cameraReference, cameraRotation);
             Vector3 cameraTarget = cameraPosition + transformedReference;
 
-            // This overload treats LookAt as a world-space target point. The InputState overload
-            // below treats it as a direction from Position.
-            ViewMatrix = Matrix.CreateLookAt(cameraPosition, LookAt, Vector3.Up);
+            // Target is Position + LookAt, so LookAt acts as a direction, as in the InputState
+            // overload below.
+            ViewMatrix = Matrix.CreateLookAt(cameraPosition, cameraPosition + LookAt, Vector3.Up);
 
             Viewport viewport = graphics.Viewport;
             // For example, a 1280x720 viewport gives 1280 / 720 ≈ 1.78.
@@ -65,9 +65,9 @@ namespace AvatarOnslaught
                 viewAngleY = -Main.Input.CurrentGamePadStates[(int)GameHelper.ControllingPlayer].ThumbSticks.Right.X * time * .001f;
             }
 
-            // This vector is not normalized, and its length shrinks as LookAt nears vertical. It
-            // degenerates to zero if LookAt points straight up or down.
-            Vector3 rightVector = Vector3.Cross(Vector3.Up, LookAt);
+            // Normalized, since the cross product shrinks as LookAt nears vertical. It is undefined
+            // if LookAt points straight up or down.
+            Vector3 rightVector = Vector3.Normalize(Vector3.Cross(Vector3.Up, LookAt));
             Vector3 upVector = Vector3.Cross(rightVector, Vector3.Up);
 
             Matrix pitch = Matrix.CreateFromAxisAngle(rightVector, viewAngleX);

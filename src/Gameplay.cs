@@ -111,8 +111,8 @@ namespace AvatarOnslaught
 
         void pauseMenu_Click(object sender, Buttons button, int MenuItemId)
         {
-            // Both items clear the pause flag. Quit also returns to the menu state and song, and
-            // the pause menu is reset after any click.
+            // Both items clear the pause flag. Quit also returns to the menu state and song and
+            // mutes the heartbeat, and the pause menu is reset after any click.
             if (MenuItemId == 0) //Continue
             {
                 Main.isPaused = false;
@@ -123,6 +123,8 @@ namespace AvatarOnslaught
                 Main.isPaused = false;
                 Main.GameState = GameState.Menu;
                 Main.musicPlayer.ChangeSong("Menu");
+                // Gameplay.Update no longer runs to mute the looped heartbeat.
+                heartbeat.Volume = 0f;
             }
 
             pauseMenu.Reset();

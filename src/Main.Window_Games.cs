@@ -15,7 +15,7 @@ namespace AvatarOnslaught
     {
         int gameIndex;
         /// <summary>
-        /// Nine images are loaded, but gameIndex only cycles from 0 to 7.
+        /// Nine images are loaded, and gameIndex cycles from 0 to 8.
         /// </summary>
         Texture2D[] games = new Texture2D[9];
         Pulse nextButton;
@@ -46,14 +46,14 @@ namespace AvatarOnslaught
 
             if (Main.Input.IsNewButtonPress(Buttons.A, GameHelper.ControllingPlayer.Value))
             {
-                // gameIndex only increases, so it wraps from 7 back to 0. The check for negative
+                // gameIndex only increases, so it wraps from 8 back to 0. The check for negative
                 // values never fires here.
                 gameIndex++;
                 if (gameIndex < 0)
                 {
-                    gameIndex = 7;
+                    gameIndex = 8;
                 }
-                if (gameIndex > 7)
+                if (gameIndex > 8)
                 {
                     gameIndex = 0;
                 }

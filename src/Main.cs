@@ -273,10 +273,9 @@ namespace AvatarOnslaught
 
                             fs.Close();
                         }
-
-                        container.Dispose();
                     }
 
+                    container.Dispose();
                 }
                 catch (Exception ex)
                 {

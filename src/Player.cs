@@ -146,6 +146,7 @@ namespace AvatarOnslaught
             Multiplier = 1;
             BulletNum = 0;
             reloading = false;
+            reloadTime = 0f;
             for (int i = 0; i < fuddGunBullet.Length; i++)
             {
                 fuddGunBullet[i].Reset();

@@ -156,6 +156,7 @@ namespace AvatarOnslaught
                         {
                             currentCustomAnimation = targetCustomAnimation;
                             targetCustomAnimation = null;
+                            targetAnimation = null;
                             playingCustom = true;
                             currentAnimation = null;
                         }
@@ -163,6 +164,7 @@ namespace AvatarOnslaught
                         {
                             currentAnimation = targetAnimation;
                             targetAnimation = null;
+                            targetCustomAnimation = null;
                             playingCustom = false;
                             currentCustomAnimation = null;
                         }
@@ -208,10 +210,10 @@ namespace AvatarOnslaught
             /// </summary>
             public void Play(AvatarAnimation nextAnimation)
             {
-                targetCustom = false;
                 // Requesting the animation already playing does not restart it.
                 if (currentAnimation == nextAnimation)
                     return;
+                targetCustom = false;
 
                 targetAnimation = nextAnimation;
 
@@ -224,9 +226,9 @@ namespace AvatarOnslaught
 
             public void Play(CustomAvatarAnimationPlayer nextAnimation)
             {
-                targetCustom = true;
                 if (currentCustomAnimation == nextAnimation)
                     return;
+                targetCustom = true;
 
                 targetCustomAnimation = nextAnimation;
 

@@ -70,7 +70,7 @@ namespace Tests
         }
 
         [Fact]
-        public void GamesCyclesThroughEightPicturesAndBReturns()
+        public void GamesCyclesThroughNinePicturesAndBReturns()
         {
             using (Session session = new Session())
             {
@@ -84,6 +84,8 @@ namespace Tests
                 {
                     session.Press(Buttons.A);
                 }
+                Assert.Contains("Menu/Games/PelraTra", session.Screen);
+                session.Press(Buttons.A);
                 Assert.Contains("Menu/Games/myChristmas", session.Screen);
 
                 session.Press(Buttons.B);

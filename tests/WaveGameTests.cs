@@ -198,10 +198,17 @@ namespace Tests
                 session.Press(Buttons.A);
                 Assert.False(Main.isPaused);
 
+                Play play = new Play(session);
+                play.KeepOnlyFirstEnemyNear(new Vector3(-2f, 0f, WaveManager.LineZ - 2f));
+                session.Step();
+                SoundEffectInstance heartbeat = Session.Field<SoundEffectInstance>(play.Gameplay, "heartbeat");
+                Assert.Equal(1f, heartbeat.Volume);
+
                 session.Press(Buttons.Start);
                 session.Press(Buttons.DPadDown);
                 session.Press(Buttons.A);
                 Assert.Equal(GameState.Menu, Main.GameState);
+                Assert.Equal(0f, heartbeat.Volume);
                 Assert.Equal("audio: play Menu", StandInLog.Lines.Last(x => x.StartsWith("audio:")));
             }
         }
