@@ -4,8 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 using LGSE.Particles;
 
-using SettingsType = LGSE.Particles.ParticleSettings;
-
 
 namespace AvatarOnslaught.Effects
 {
@@ -15,7 +13,7 @@ namespace AvatarOnslaught.Effects
             : base(game, content)
         { }
 
-        protected override void InitializeSettings(SettingsType settings)
+        protected override void InitializeSettings(ParticleSettings settings)
         {
             // Texture asset name, loaded through the content manager.
             settings.TextureName = "Chrona";
@@ -38,8 +36,8 @@ namespace AvatarOnslaught.Effects
             settings.Gravity = new Vector3(0, -.11f, 0);
 
             // Alpha ranges from 80 to 200, so flakes are partly translucent and vary in opacity.
-            settings.MinColor = new Color((byte)255, (byte)255, (byte)255, (byte)80);
-            settings.MaxColor = new Color((byte)255, (byte)255, (byte)255, (byte)200);
+            settings.MinColor = new Color(255, 255, 255, 80);
+            settings.MaxColor = new Color(255, 255, 255, 200);
 
             settings.MaxRotateSpeed = 1f;
 
