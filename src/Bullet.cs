@@ -50,7 +50,7 @@ namespace AvatarOnslaught
             if (enemyBullet)
                 speed = 10f;
             else
-                speed = 10f + 1.5f * LevelUps.BalloonSpeed;
+                speed = 10f + 1.5f * LevelUps.SnowballSpeed;
 
             isShooting = true;
             UpdateBoundingBox();

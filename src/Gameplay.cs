@@ -145,7 +145,7 @@ namespace AvatarOnslaught
             Main.isGUIShown = true;
 
             LevelUps.Ammo = 0;
-            LevelUps.BalloonSpeed = 0;
+            LevelUps.SnowballSpeed = 0;
             LevelUps.RateOfFire = 0;
             LevelUps.ReloadTime = 0;
             LevelUps.RunningSpeed = 0;

@@ -13,7 +13,7 @@ namespace AvatarOnslaught
 {
     /// <summary>
     /// Screen shown after a level where the player raises one of five upgrades by one point. Rows
-    /// 0..4 map to RunningSpeed, BalloonSpeed, RateOfFire, ReloadTime and Ammo. Each upgrade ranges
+    /// 0..4 map to RunningSpeed, SnowballSpeed, RateOfFire, ReloadTime and Ammo. Each upgrade ranges
     /// 0..5.
     /// </summary>
     class LevelUpMenu : Window
@@ -202,19 +202,19 @@ namespace AvatarOnslaught
                             }
                         case 1:
                             {
-                                if (LevelUps.BalloonSpeed < 5)
+                                if (LevelUps.SnowballSpeed < 5)
                                 {
                                     this.added = true;
-                                    LevelUps.BalloonSpeed++;
+                                    LevelUps.SnowballSpeed++;
                                     if (Settings.SFX)
                                     {
                                         this.click.Play();
                                     }
                                     if (Guide.IsTrialMode)
                                     {
-                                        if (LevelUps.BalloonSpeed > 2)
+                                        if (LevelUps.SnowballSpeed > 2)
                                         {
-                                            LevelUps.BalloonSpeed--;
+                                            LevelUps.SnowballSpeed--;
                                             this.purchase.isVisible = true;
                                             this.added = false;
                                         }
@@ -329,7 +329,7 @@ namespace AvatarOnslaught
             }
             // With all upgrades at 5 nothing can be spent, so added is forced true and the player
             // can continue.
-            if (LevelUps.Ammo == 5 && LevelUps.BalloonSpeed == 5 && LevelUps.RateOfFire == 5 && LevelUps.ReloadTime == 5 && LevelUps.RunningSpeed == 5)
+            if (LevelUps.Ammo == 5 && LevelUps.SnowballSpeed == 5 && LevelUps.RateOfFire == 5 && LevelUps.ReloadTime == 5 && LevelUps.RunningSpeed == 5)
             {
                 added = true;
             }
@@ -373,7 +373,7 @@ namespace AvatarOnslaught
                 {
                     spriteBatch.Draw(this.spotFull, this.pos + new Vector2(313 + i * (spotEmpty.Width + 8), 85), Color.White);
                 }
-                if (LevelUps.BalloonSpeed > i)
+                if (LevelUps.SnowballSpeed > i)
                 {
                     spriteBatch.Draw(this.spotFull, this.pos + new Vector2(313 + i * (spotEmpty.Width + 8), 85 + headerDesc.LineSpacing), Color.White);
                 }
@@ -409,7 +409,7 @@ namespace AvatarOnslaught
                         }
                     case 1:
                         {
-                            if (LevelUps.BalloonSpeed < 5)
+                            if (LevelUps.SnowballSpeed < 5)
                             {
                                 spriteBatch.Draw(this.add, this.pos + new Vector2(510, 85 + this.selectedIndex * 34), Color.White);
                             }

@@ -6,7 +6,7 @@ namespace AvatarOnslaught
     public static class LevelUps
     {
         public static int RunningSpeed;
-        public static int BalloonSpeed;
+        public static int SnowballSpeed;
 
         public static int RateOfFire;
         public static int ReloadTime;

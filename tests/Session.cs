@@ -38,7 +38,7 @@ namespace Tests
             Settings.Rumble = true;
             Settings.SFX = true;
             LevelUps.Ammo = 0;
-            LevelUps.BalloonSpeed = 0;
+            LevelUps.SnowballSpeed = 0;
             LevelUps.RateOfFire = 0;
             LevelUps.ReloadTime = 0;
             LevelUps.RunningSpeed = 0;

@@ -159,7 +159,7 @@ namespace Tests
             {
                 session.ToGameplay();
                 Play play = new Play(session);
-                LevelUps.BalloonSpeed = 2;
+                LevelUps.SnowballSpeed = 2;
                 foreach (Enemy enemy in play.Enemies)
                 {
                     enemy.KnockDown();
@@ -169,11 +169,11 @@ namespace Tests
 
                 session.Press(Buttons.DPadDown);
                 session.Press(Buttons.A);
-                Assert.Equal(2, LevelUps.BalloonSpeed);
+                Assert.Equal(2, LevelUps.SnowballSpeed);
                 Assert.Contains("\"The trial mode is limited to two upgrades.", session.Screen);
                 session.Press(Buttons.A);
                 Assert.DoesNotContain("The trial mode", session.Screen);
-                Assert.Equal(2, LevelUps.BalloonSpeed);
+                Assert.Equal(2, LevelUps.SnowballSpeed);
 
                 session.Press(Buttons.DPadDown);
                 session.Press(Buttons.A);
