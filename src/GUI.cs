@@ -155,11 +155,11 @@ namespace AvatarOnslaught
             // Rounds left = cartridge size plus two per ammo level-up minus shots fired. For
             // example, a cartridge of 10 with one level-up and 4 shots gives "8/12". When nothing
             // is left, both the count and the reload pulse are hidden.
-            if (player.CatridgeSize + LevelUps.Ammo * 2 - player.BulletNum > 0)
+            if (player.CartridgeSize + LevelUps.Ammo * 2 - player.BulletNum > 0)
             {
-                strAmmo.AppendWithoutGarbage(player.CatridgeSize + LevelUps.Ammo * 2 - player.BulletNum);
+                strAmmo.AppendWithoutGarbage(player.CartridgeSize + LevelUps.Ammo * 2 - player.BulletNum);
                 strAmmo.Append("/");
-                strAmmo.AppendWithoutGarbage(player.CatridgeSize + LevelUps.Ammo * 2);
+                strAmmo.AppendWithoutGarbage(player.CartridgeSize + LevelUps.Ammo * 2);
 
                 if (player.reloading == false)
                 {

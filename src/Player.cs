@@ -31,7 +31,7 @@ namespace AvatarOnslaught
         /// Pool of 25 snowballs that are reused. A throw takes the first one that is not in flight,
         /// so at most 25 can be airborne at once.
         /// </summary>
-        Bullet[] fuddGunBullet = new Bullet[25];
+        Bullet[] bullets = new Bullet[25];
         Bullet bulletInHand;
 
         public BoundingBox HitBox = new BoundingBox();
@@ -39,7 +39,7 @@ namespace AvatarOnslaught
         public int Shots;
         public int Hits;
         public int BulletNum = 0;
-        public int CatridgeSize = 10;
+        public int CartridgeSize = 10;
         public bool reloading = false;
         
         List<Matrix> bonesWorldSpace;
@@ -68,7 +68,7 @@ namespace AvatarOnslaught
         TimeSpan timeSpan;
 
         bool loadAvatar = false;
-        int iB = 0;
+        int aPressCount = 0;
 
         public override void LoadContent(Game game)
         {
@@ -83,11 +83,11 @@ namespace AvatarOnslaught
 
             blended = new AvatarBlendedAnimation(customAnimations[2], true);
 
-            for (int i = 0; i < fuddGunBullet.Length; i++)
+            for (int i = 0; i < bullets.Length; i++)
             {
-                fuddGunBullet[i] = new Bullet();
-                fuddGunBullet[i].LoadContent(game);
-                fuddGunBullet[i].enemyBullet = false;
+                bullets[i] = new Bullet();
+                bullets[i].LoadContent(game);
+                bullets[i].enemyBullet = false;
             }
             bulletInHand = new Bullet();
             bulletInHand.LoadContent(game);
@@ -123,13 +123,13 @@ namespace AvatarOnslaught
         /// </summary>
         public bool CollideWithBullet(BoundingBox bb)
         {
-            for (int i = 0; i < fuddGunBullet.Length; i++)
+            for (int i = 0; i < bullets.Length; i++)
             {
-                if (fuddGunBullet[i].isShooting)
+                if (bullets[i].isShooting)
                 {
-                    if (fuddGunBullet[i].boundingBox.Intersects(bb))
+                    if (bullets[i].boundingBox.Intersects(bb))
                     {
-                        fuddGunBullet[i].isShooting = false;
+                        bullets[i].isShooting = false;
 
                         return true;
                     }
@@ -147,9 +147,9 @@ namespace AvatarOnslaught
             BulletNum = 0;
             reloading = false;
             reloadTime = 0f;
-            for (int i = 0; i < fuddGunBullet.Length; i++)
+            for (int i = 0; i < bullets.Length; i++)
             {
-                fuddGunBullet[i].Reset();
+                bullets[i].Reset();
             }
         }
 
@@ -191,11 +191,11 @@ namespace AvatarOnslaught
             {
                 return;
             }
-            for (int i = 0; i < fuddGunBullet.Length; i++)
+            for (int i = 0; i < bullets.Length; i++)
             {
-                if (!fuddGunBullet[i].isShooting)
+                if (!bullets[i].isShooting)
                 {
-                    fuddGunBullet[i].Shoot(Position + new Vector3(0.15f, 0.0f,0.0f), true);
+                    bullets[i].Shoot(Position + new Vector3(0.15f, 0.0f,0.0f), true);
                     Shots++;
                     timeBetweenShots = 0;
 
@@ -214,7 +214,7 @@ namespace AvatarOnslaught
                     }
                     // Cartridge size grows by 2 per Ammo level. With Ammo 2, reload starts after
                     // 14 throws.
-                    if (BulletNum >= CatridgeSize + (2 * LevelUps.Ammo))
+                    if (BulletNum >= CartridgeSize + (2 * LevelUps.Ammo))
                     {
                         reloading = true;
                         return;
@@ -263,9 +263,9 @@ namespace AvatarOnslaught
 
             UpdateInput(gameTime);
 
-            for (int i = 0; i < fuddGunBullet.Length; i++)
+            for (int i = 0; i < bullets.Length; i++)
             {
-                fuddGunBullet[i].Update(gameTime);
+                bullets[i].Update(gameTime);
             }
 
             if (Main.Input.CurrentGamePadStates[(int)GameHelper.ControllingPlayer].ThumbSticks.Left.X > 0.1f)
@@ -388,9 +388,9 @@ namespace AvatarOnslaught
 
         public override void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
-            for (int i = 0; i < fuddGunBullet.Length; i++)
+            for (int i = 0; i < bullets.Length; i++)
             {
-                fuddGunBullet[i].Draw(gameTime, spriteBatch);
+                bullets[i].Draw(gameTime, spriteBatch);
             }
             if (!reloading)
             {
@@ -402,7 +402,7 @@ namespace AvatarOnslaught
                 {
                     if (Main.Input.IsNewButtonPress(Buttons.A, null))
                     {
-                        iB++;
+                        aPressCount++;
                     }
                     avatarRenderer.AmbientLightColor = new Vector3(AmbientColour);
                     avatarRenderer.Draw(blended.BoneTransforms, blended.Expression);
