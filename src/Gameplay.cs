@@ -411,32 +411,30 @@ namespace AvatarOnslaught
 
         #region Hitbox recalculation
         /// <summary>
-        /// Builds an axis-aligned box from two opposite corners given in any order. point3 takes
-        /// the per-axis minimum and point4 the maximum, compared against the saved copy t1.
+        /// Builds an axis-aligned box from two opposite corners given in any order. corner1 takes
+        /// the per-axis minimum and corner2 the maximum, compared against the saved copy
+        /// savedCorner1.
         /// Example: corners (2,0,-1) and (1,1,3) give min (1,0,-1) and max (2,1,3).
         /// </summary>
-        protected BoundingBox recalculateBoundingBox(Vector3 point1, Vector3 point2)
+        protected BoundingBox recalculateBoundingBox(Vector3 corner1, Vector3 corner2)
         {
-            Vector3 point3 = Vector3.Transform(point1, Matrix.Identity);
-            Vector3 point4 = Vector3.Transform(point2, Matrix.Identity);
+            Vector3 savedCorner1 = corner1;
 
-            Vector3 t1 = point3;
+            if (corner2.X < corner1.X)
+                corner1.X = corner2.X;
+            if (corner2.Y < corner1.Y)
+                corner1.Y = corner2.Y;
+            if (corner2.Z < corner1.Z)
+                corner1.Z = corner2.Z;
 
-            if (point4.X < point3.X)
-                point3.X = point4.X;
-            if (point4.Y < point3.Y)
-                point3.Y = point4.Y;
-            if (point4.Z < point3.Z)
-                point3.Z = point4.Z;
+            if (corner2.X < savedCorner1.X)
+                corner2.X = savedCorner1.X;
+            if (corner2.Y < savedCorner1.Y)
+                corner2.Y = savedCorner1.Y;
+            if (corner2.Z < savedCorner1.Z)
+                corner2.Z = savedCorner1.Z;
 
-            if (point4.X < t1.X)
-                point4.X = t1.X;
-            if (point4.Y < t1.Y)
-                point4.Y = t1.Y;
-            if (point4.Z < t1.Z)
-                point4.Z = t1.Z;
-
-            return new BoundingBox(point3, point4);
+            return new BoundingBox(corner1, corner2);
         }
         #endregion
     }

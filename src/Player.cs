@@ -76,12 +76,12 @@ namespace AvatarOnslaught
             // StrafeRight, 3 Faint. Update indexes this array with (int)topAnimation.
             customAnimations = new CustomAvatarAnimation.CustomAvatarAnimationPlayer[4];
 
-            LoadCustomAnimation(0, "Throw", game);
-            LoadCustomAnimation(1, "Strafe Left", game);
-            LoadCustomAnimation(2, "Strafe Right", game);
-            LoadCustomAnimation(3, "Faint", game);
+            LoadCustomAnimation((int)Animation.Throw, "Throw", game);
+            LoadCustomAnimation((int)Animation.StrafeLeft, "Strafe Left", game);
+            LoadCustomAnimation((int)Animation.StrafeRight, "Strafe Right", game);
+            LoadCustomAnimation((int)Animation.Faint, "Faint", game);
 
-            blended = new AvatarBlendedAnimation(customAnimations[2], true);
+            blended = new AvatarBlendedAnimation(customAnimations[(int)Animation.StrafeRight], true);
 
             for (int i = 0; i < bullets.Length; i++)
             {
@@ -206,7 +206,7 @@ namespace AvatarOnslaught
                     topAnimation = Animation.Throw;
                     // Restarts the throw clip. While the clip is short of its end, it drives the
                     // upper body in Update.
-                    customAnimations[0].CurrentPosition = TimeSpan.Zero;
+                    customAnimations[(int)Animation.Throw].CurrentPosition = TimeSpan.Zero;
 
                     if (Settings.SFX)
                     {
@@ -270,13 +270,13 @@ namespace AvatarOnslaught
 
             if (Main.Input.CurrentGamePadStates[(int)GameHelper.ControllingPlayer].ThumbSticks.Left.X > 0.1f)
             {
-                blended.Play(customAnimations[2], true);
+                blended.Play(customAnimations[(int)Animation.StrafeRight], true);
                 topAnimation = Animation.StrafeRight;
             }
             if (Main.Input.CurrentGamePadStates[(int)GameHelper.ControllingPlayer].ThumbSticks.Left.X < -0.1f)
             {
                 topAnimation = Animation.StrafeLeft;
-                blended.Play(customAnimations[1], true);
+                blended.Play(customAnimations[(int)Animation.StrafeLeft], true);
             }
 
             // Clamps to the playfield width. The stick movement further down is applied after this
@@ -306,15 +306,15 @@ namespace AvatarOnslaught
                     case Animation.Throw:
                         // The throw clip runs at three times real time.
                         newTimeSpan = new TimeSpan(newTimeSpan.Ticks * 3);
-                        customAnimations[0].Update(newTimeSpan, false);
+                        customAnimations[(int)Animation.Throw].Update(newTimeSpan, false);
                         break;
                     case Animation.StrafeLeft:
                         newTimeSpan = new TimeSpan(newTimeSpan.Ticks * 3);
-                        customAnimations[0].Update(newTimeSpan, false);
+                        customAnimations[(int)Animation.Throw].Update(newTimeSpan, false);
                         break;
                     case Animation.StrafeRight:
                         newTimeSpan = new TimeSpan(newTimeSpan.Ticks * 3);
-                        customAnimations[0].Update(newTimeSpan, false);
+                        customAnimations[(int)Animation.Throw].Update(newTimeSpan, false);
                         break;
                     case Animation.Faint:
                         break;
@@ -333,9 +333,9 @@ namespace AvatarOnslaught
                 
                 // The upper body, from BackLower down the hierarchy, follows the throw clip until
                 // it reaches its end. After that it follows the clip chosen by topAnimation.
-                if (customAnimations[0].CurrentPosition != customAnimations[0].Length)
+                if (customAnimations[(int)Animation.Throw].CurrentPosition != customAnimations[(int)Animation.Throw].Length)
                 {
-                    blended.Update(timeSpan, customAnimations[0].BoneTransforms, FindInfluencedBones(AvatarBone.BackLower, avatarRenderer.ParentBones));
+                    blended.Update(timeSpan, customAnimations[(int)Animation.Throw].BoneTransforms, FindInfluencedBones(AvatarBone.BackLower, avatarRenderer.ParentBones));
                 }
                 else
                 {
@@ -423,7 +423,7 @@ namespace AvatarOnslaught
         {
             Vector3 corner1 = Vector3.Transform(point1, WorldMatrix);
             Vector3 corner2 = Vector3.Transform(point2, WorldMatrix);
-            Vector3 test = corner1;
+            Vector3 savedCorner1 = corner1;
 
             if (corner2.X < corner1.X)
             {
@@ -437,21 +437,19 @@ namespace AvatarOnslaught
             {
                 corner1.Z = corner2.Z;
             }
-            if (corner2.X < test.X)
+            if (corner2.X < savedCorner1.X)
             {
-                corner2.X = test.X;
+                corner2.X = savedCorner1.X;
             }
-            if (corner2.Y < test.Y)
+            if (corner2.Y < savedCorner1.Y)
             {
-                corner2.Y = test.Y;
+                corner2.Y = savedCorner1.Y;
             }
-            if (corner2.Z < test.Z)
+            if (corner2.Z < savedCorner1.Z)
             {
-                corner2.Z = test.Z;
+                corner2.Z = savedCorner1.Z;
             }
-            BoundingBox box = new BoundingBox(corner1, corner2);
-
-            return box;
+            return new BoundingBox(corner1, corner2);
         }
 
         /// <summary>
@@ -465,8 +463,7 @@ namespace AvatarOnslaught
             IList<int> parentBones = renderer.ParentBones;
             for (int i = 0; i < AvatarRenderer.BoneCount; i++)
             {
-                Matrix parentBone;
-                parentBone = parentBones[i] == -1 ? renderer.World : boneToUpdate[parentBones[i]];
+                Matrix parentBone = parentBones[i] == -1 ? renderer.World : boneToUpdate[parentBones[i]];
                 boneToUpdate[i] = Matrix.Multiply(Matrix.Multiply(skeletonBones[i], bindPose[i]), parentBone);
             }
         }
