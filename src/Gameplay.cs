@@ -88,8 +88,8 @@ namespace AvatarOnslaught
             rightSandBagMenu = new SandBagMenu();
             rightSandBagMenu.LoadContent(game);
 
-            SoundEffect heartbeatPlayer = game.Content.Load<SoundEffect>("SFX/Heartbeat slow");
-            heartbeat = heartbeatPlayer.CreateInstance();
+            SoundEffect heartbeatSound = game.Content.Load<SoundEffect>("SFX/Heartbeat slow");
+            heartbeat = heartbeatSound.CreateInstance();
             heartbeat.IsLooped = true;
             // The looped heartbeat starts at load time at zero volume. Update then only switches
             // the volume between 0 and 1, so the sound never restarts mid-loop.
@@ -287,13 +287,11 @@ namespace AvatarOnslaught
 
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch)
         {
-            Matrix wvpMatrix = Matrix.Identity;
-
-            wvpMatrix = Matrix.CreateScale(Main.Scale);
+            Matrix globalTransformation = Matrix.CreateScale(Main.Scale);
 
             if (Guide.IsTrialMode && gui.TrialTimeRanOut)
             {
-                spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None, wvpMatrix);
+                spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None, globalTransformation);
 
                 purchase.Draw(gameTime, spriteBatch, true);
 
@@ -305,7 +303,7 @@ namespace AvatarOnslaught
             // Scroll grows by 100 pixels per second and is never reset. The background helpers
             // wrap it with a modulo by texture width.
             scroll += (100f * (float)gameTime.ElapsedGameTime.TotalSeconds);
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None, wvpMatrix);
+            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None, globalTransformation);
             DrawBackground(new Vector2(scroll, 0), spriteBatch, background);
             spriteBatch.End();
 
@@ -315,7 +313,7 @@ namespace AvatarOnslaught
             // behind the front haze. 3D states are re-enabled after each SpriteBatch because
             // SaveStateMode.None leaves the sprite render states in place.
             levelBack.Draw(gameTime, spriteBatch);
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None, wvpMatrix);
+            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None, globalTransformation);
             DrawBackgroundFront(new Vector2(scroll, 0), spriteBatch, background);
             spriteBatch.End();
             GameHelper.Enable3DDrawing(Main.Graphics.GraphicsDevice);
@@ -354,7 +352,7 @@ namespace AvatarOnslaught
             // drawn without bloom.
             Main.BloomComponent.Draw(gameTime);
 
-            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None, wvpMatrix);
+            spriteBatch.Begin(SpriteBlendMode.AlphaBlend, SpriteSortMode.Deferred, SaveStateMode.None, globalTransformation);
 
             leftSandBagMenu.Draw(gameTime, spriteBatch);
             middleSandBagMenu.Draw(gameTime, spriteBatch);
