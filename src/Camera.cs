@@ -37,9 +37,6 @@ namespace AvatarOnslaught
         public void UpdateCamera(GameTime gameTime, GraphicsDevice graphics)
         {
             Vector3 cameraPosition = Position;
-            Matrix cameraRotation = Matrix.CreateRotationY(Rotation.Y);
-            Vector3 transformedReference = Vector3.Transform(cameraReference, cameraRotation);
-            Vector3 cameraTarget = cameraPosition + transformedReference;
 
             // Target is Position + LookAt, so LookAt acts as a direction, as in the InputState
             // overload below.
@@ -47,7 +44,7 @@ namespace AvatarOnslaught
 
             Viewport viewport = graphics.Viewport;
             // For example, a 1280x720 viewport gives 1280 / 720 ≈ 1.78.
-            float aspectRatio = (float)viewport.Width / (float)viewport.Height;
+            float aspectRatio = (float)viewport.Width / viewport.Height;
             ProjectionMatrix = Matrix.CreatePerspectiveFieldOfView(viewAngle, aspectRatio, NearClip, FarClip);
         }
 
@@ -100,15 +97,10 @@ namespace AvatarOnslaught
 
         public void UpdateCamera(GameTime gameTime, GraphicsDevice graphics, InputState input)
         {
-            Vector3 cameraPosition = Position;
-            Matrix cameraRotation = Matrix.CreateRotationY(Rotation.Y);
-            Vector3 transformedReference = Vector3.Transform(cameraReference, cameraRotation);
-            Vector3 cameraTarget = cameraPosition + transformedReference;
-
             // Target is Position + LookAt, so LookAt acts as a direction here.
             ViewMatrix = Matrix.CreateLookAt(Position, Position + LookAt, Vector3.Up);
             Viewport viewport = graphics.Viewport;
-            float aspectRatio = (float)viewport.Width / (float)viewport.Height;
+            float aspectRatio = (float)viewport.Width / viewport.Height;
             ProjectionMatrix = Matrix.CreatePerspectiveFieldOfView(viewAngle, aspectRatio, NearClip, FarClip);
         }
     }
