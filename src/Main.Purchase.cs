@@ -18,11 +18,11 @@ namespace AvatarOnslaught
     /// </summary>
     internal class Purchase
     {
-        Texture2D help;
+        Texture2D background;
         Pulse buy, backToDash;
         public void LoadContent(Game game)
         {
-            help = game.Content.Load<Texture2D>("Menu/PurchaseScreen");
+            background = game.Content.Load<Texture2D>("Menu/PurchaseScreen");
             buy = new Pulse(game, "Menu/BuyNow", TimeSpan.FromSeconds(1.8f), 0.6f, 0.7f);
             backToDash = new Pulse(game, "Menu/BackToDash", TimeSpan.FromSeconds(3), 0.6f, 0.7f);
         }
@@ -68,7 +68,7 @@ namespace AvatarOnslaught
         public void Draw(GameTime gameTime, SpriteBatch spriteBatch, bool inGame)
         {
             // The background is drawn first so the pulsing buttons stay on top of it.
-            spriteBatch.Draw(help, Vector2.Zero, Color.White);
+            spriteBatch.Draw(background, Vector2.Zero, Color.White);
             buy.Draw(gameTime, spriteBatch, new Vector2(1019,526));
 
             if(inGame)

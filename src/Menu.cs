@@ -159,24 +159,24 @@ namespace AvatarOnslaught
             int i = 0;
             // Each row sits at 133 + LineSpacing * i. With LineSpacing 40, row 2 is drawn at y =
             // 213.
-            foreach (MenuItems menu in this.menuItems)
+            foreach (MenuItems menuItem in this.menuItems)
             {
                 if (i == this.selectedIndex)
                 {
 
                     // The selected row gets four black copies offset by up to 2 px, which makes a
                     // thick outline behind the white text.
-                    spriteBatch.DrawString(this.font, menu.Name.ToLower(), new Vector2(100, 133 + this.font.LineSpacing * i) - new Vector2(-2, 0), Color.Black);
-                    spriteBatch.DrawString(this.font, menu.Name.ToLower(), new Vector2(100, 133 + this.font.LineSpacing * i) - new Vector2(-2, -2), Color.Black);
-                    spriteBatch.DrawString(this.font, menu.Name.ToLower(), new Vector2(100, 133 + this.font.LineSpacing * i) - new Vector2(2, 0), Color.Black);
-                    spriteBatch.DrawString(this.font, menu.Name.ToLower(), new Vector2(100, 133 + this.font.LineSpacing * i) - new Vector2(2, 2), Color.Black);
-                    spriteBatch.DrawString(this.font, menu.Name, new Vector2(100, 133 + this.font.LineSpacing * i), Color.White);
+                    spriteBatch.DrawString(this.font, menuItem.Name.ToLower(), new Vector2(100, 133 + this.font.LineSpacing * i) - new Vector2(-2, 0), Color.Black);
+                    spriteBatch.DrawString(this.font, menuItem.Name.ToLower(), new Vector2(100, 133 + this.font.LineSpacing * i) - new Vector2(-2, -2), Color.Black);
+                    spriteBatch.DrawString(this.font, menuItem.Name.ToLower(), new Vector2(100, 133 + this.font.LineSpacing * i) - new Vector2(2, 0), Color.Black);
+                    spriteBatch.DrawString(this.font, menuItem.Name.ToLower(), new Vector2(100, 133 + this.font.LineSpacing * i) - new Vector2(2, 2), Color.Black);
+                    spriteBatch.DrawString(this.font, menuItem.Name, new Vector2(100, 133 + this.font.LineSpacing * i), Color.White);
                 }
                 else
                 {
                     // Unselected rows get one black copy shifted up-left by 1 px as a thin shadow.
-                    spriteBatch.DrawString(this.font, menu.Name.ToLower(), new Vector2(100, 133 + this.font.LineSpacing * i) - new Vector2(1), Color.Black);
-                    spriteBatch.DrawString(this.font, menu.Name, new Vector2(100, 133 + this.font.LineSpacing * i), new Color(127, 0, 0));
+                    spriteBatch.DrawString(this.font, menuItem.Name.ToLower(), new Vector2(100, 133 + this.font.LineSpacing * i) - new Vector2(1), Color.Black);
+                    spriteBatch.DrawString(this.font, menuItem.Name, new Vector2(100, 133 + this.font.LineSpacing * i), new Color(127, 0, 0));
                 }
                 i++;
 
