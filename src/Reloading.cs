@@ -63,7 +63,7 @@ namespace AvatarOnslaught
 
             Rectangle bar = new Rectangle(982, 635, 200, 16);
             spriteBatch.Draw(pixel, bar, Color.Black);
-            spriteBatch.Draw(pixel, new Rectangle(bar.X, bar.Y, (int)(200 * progress), 16), Color.DarkRed);
+            spriteBatch.Draw(pixel, new Rectangle(bar.X, bar.Y, (int)(bar.Width * progress), bar.Height), Color.DarkRed);
         }
     }
 }

@@ -35,7 +35,7 @@ namespace AvatarOnslaught
                 return;
             }
 
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < InputState.MaxInputs; i++)
             {
                 PlayerIndex index = (PlayerIndex)i;
 

@@ -19,7 +19,7 @@ namespace Microsoft.Xna.Framework.Audio
         /// </summary>
         public AudioEngine(string settingsFile)
         {
-            using (FileStream stream = File.OpenRead(settingsFile))
+            using (File.OpenRead(settingsFile))
             {
             }
         }

@@ -15,7 +15,7 @@ namespace Microsoft.Xna.Framework.Audio
         /// </summary>
         public WaveBank(AudioEngine audioEngine, string nonStreamingWaveBankFilename)
         {
-            using (FileStream stream = File.OpenRead(nonStreamingWaveBankFilename))
+            using (File.OpenRead(nonStreamingWaveBankFilename))
             {
             }
         }
