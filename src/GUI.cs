@@ -185,7 +185,7 @@ namespace AvatarOnslaught
             }
 
            
-            // Draw Trail Time
+            // Draw Trial Time
             if (Guide.IsTrialMode)
             {
                 TimeSpan ts;
